@@ -158,7 +158,7 @@ namespace ControlEtabs
 			{
 				await InitializeWebView2();
 				if (!IsDisposed && webView_WebResults.CoreWebView2.Source == "about:blank")
-					webView_WebResults.CoreWebView2.Navigate("https://civil-portal.example/");
+					webView_WebResults.CoreWebView2.Navigate(Settings.Default.ResultsAddress);
 			}
 			catch (Exception ex)
 			{
@@ -489,6 +489,7 @@ namespace ControlEtabs
 				{
 					UploadToServer uploadService = new UploadToServer(_logger, progressBar1);
 					SetWorkflowStage("بسته‌بندی فایل‌ها در ZIP");
+					ReferenceDrawings.Package(_tablesDir, _referenceDrawings, LateralModelPath());
 					uploadService.ZipMethod(_tablesDir, projectMode);
 					SetWorkflowStage(LocalEngineRunner.Enabled ? "آماده‌سازی اجرای موتور محلی" : "ارسال فایل به سرور");
 					_uploadMetadata = new[] { _lastUploadName, comboBox3.Text.Trim(), comboBox1.Text.Trim(), comboBox2.Text.Trim(), textBox7.Text.Trim(), textBox8.Text.Trim() };
@@ -537,6 +538,7 @@ namespace ControlEtabs
 				PageNeedsRun = true;
 				_cancellationTokenSource?.Dispose();
 				_cancellationTokenSource = null;
+				RefreshWorkflow();
 			}
 		}
 

@@ -15,7 +15,7 @@ namespace ControlEtabs
         private CookieContainer _cookieContainer;
         private HttpClientHandler _handler;
         private HttpClient _client;
-        private readonly string _baseUrl = "https://portal.example";
+        private readonly string _baseUrl = Properties.Settings.Default.PortalAddress;
 
         public LoginService()
         {
