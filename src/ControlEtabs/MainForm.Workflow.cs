@@ -349,7 +349,10 @@ namespace ControlEtabs
 			_logger.Log("Signed in; opening " + address, ControlEtabs.Services.logLevel.Info);
 			if (!checkBox5.Checked)
 			{
-				Process.Start(new ProcessStartInfo(address) { UseShellExecute = true });
+				// Under Mono on Linux a shell-executed address does not reach the desktop's browser; xdg-open does.
+				Process.Start(Environment.OSVersion.Platform == PlatformID.Unix
+					? new ProcessStartInfo("xdg-open", "\"" + address + "\"") { UseShellExecute = false }
+					: new ProcessStartInfo(address) { UseShellExecute = true });
 				return;
 			}
 			tabControl1.SelectedTab = _outputPage;

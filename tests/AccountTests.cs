@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Xunit;
+using static ControlEtabs.Tests.Env;
+
+namespace ControlEtabs.Tests
+{
+	public class AccountTests
+	{
+		[Fact]
+		public void LoginAcceptsTheAccountKeepsItsCookieAndRefusesAWrongPassword()
+		{
+			Ui(async () =>
+			{
+				var login = new LoginService();
+				Assert.True(await login.Login(Phone, Password));
+				string session = login.GetCookieValue("sessionid");
+				Assert.False(string.IsNullOrEmpty(session));
+				var restored = new LoginService();
+				restored.LoadCookies();
+				Assert.Equal(session, restored.GetCookieValue("sessionid"));
+				int dialogs = Dialogs.Count;
+				Assert.False(await new LoginService().Login(Phone, "wrong"));
+				Assert.Equal(dialogs + 1, Dialogs.Count);
+			});
+		}
+
+		[Fact]
+		public void SignInOpensThePortalThenTheRunsResultInTheSystemBrowser()
+		{
+			string bin = Path.Combine(Root, "bin"), opened = Path.Combine(Root, "opened.txt");
+			Directory.CreateDirectory(bin);
+			File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> '" + opened + "'\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+			string path = Environment.GetEnvironmentVariable("PATH");
+			Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+			try
+			{
+				Ui(async () =>
+				{
+					using (var form = ReadyForm(Model()))
+					{
+						Get<CheckBox>(form, "checkBox5").Checked = false;
+						Get<TextBox>(form, "PhoneNumber").Text = Phone;
+						Get<TextBox>(form, "Password").Text = "wrong";
+						Click(form, "ActionButton");
+						await Task.Delay(1500);
+						Assert.False(File.Exists(opened));
+						Get<TextBox>(form, "Password").Text = Password;
+						Click(form, "ActionButton");
+						for (int i = 0; i < 50 && !File.Exists(opened); i++) await Task.Delay(100);
+						Assert.Equal("http://127.0.0.1:" + Port + "/", File.ReadAllLines(opened).Last());
+						Click(form, "_inspectButton");
+						Click(form, "button2");
+						await WhileBusy(form);
+						Click(form, "ActionButton");
+						for (int i = 0; i < 50 && File.ReadAllLines(opened).Length < 2; i++) await Task.Delay(100);
+						Assert.Equal(Get<string>(form, "_viewUrl"), File.ReadAllLines(opened).Last());
+						Click(form, "button11");
+						Assert.Equal("", Get<RichTextBox>(form, "MainTextBox").Text);
+					}
+				});
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("PATH", path);
+			}
+		}
+	}
+}
