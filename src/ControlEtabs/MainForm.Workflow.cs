@@ -58,9 +58,14 @@ namespace ControlEtabs
 					control.Font = WorkflowTheme.Persian(control.Font.Size / 0.85F, control.Font.Style);
 				var grid = control as DataGridView;
 				if (grid != null)
+				{
 					foreach (DataGridViewCellStyle style in new[] { grid.DefaultCellStyle, grid.ColumnHeadersDefaultCellStyle })
 						if (style.Font != null && style.Font.OriginalFontName == PersianDesignerFont)
 							style.Font = WorkflowTheme.Persian(style.Font.Size / 0.85F, style.Font.Style);
+					// Mono keeps rows at the template's height whatever AutoSizeRowsMode says, and draws no text that does not fit.
+					grid.RowTemplate.Height = Math.Max(grid.RowTemplate.Height, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.DefaultCellStyle)
+						.Concat(new[] { grid.DefaultCellStyle }).Max(s => (s.Font ?? grid.DefaultCellStyle.Font ?? grid.Font).Height + s.Padding.Vertical + grid.DefaultCellStyle.Padding.Vertical + 6));
+				}
 				foreach (Control child in control.Controls)
 					pending.Push(child);
 			}
@@ -78,8 +83,6 @@ namespace ControlEtabs
 			WorkflowTheme.ButtonStyle(_referenceButton);
 			_referenceButton.Click += ReferenceDrawingsButton_Click;
 			tabControl_Right.TabPages.Add(CheckListPane);
-			textBox7.ReadOnly = textBox8.ReadOnly = checkBox4.Checked;
-
 			EventHandler changed = delegate { InvalidateInspection(); };
 			foreach (Control input in new Control[] { textBox1, textBox2, comboBox1, comboBox2, comboBox3, textBox_API })
 				input.TextChanged += changed;
