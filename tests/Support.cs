@@ -12,8 +12,6 @@ using System.Windows.Forms;
 using ControlEtabs.Properties;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace ControlEtabs.Tests
 {
 	// What every test shares: a private home, the server stand-in on 127.0.0.1, a file standing for ETABS.exe,

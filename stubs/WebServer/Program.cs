@@ -47,7 +47,11 @@ namespace WebServer
 			{
 				HttpListenerContext context = listener.GetContext();
 				try { Handle(context); }
-				catch (Exception ex) { Reply(context, 500, new JObject { ["detail"] = ex.Message }); }
+				catch (Exception ex)
+				{
+					try { Reply(context, 500, new JObject { ["detail"] = ex.Message }); }
+					catch (Exception) { context.Response.Abort(); }
+				}
 			}
 		}
 
