@@ -10,7 +10,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ControlEtabs.Properties;
-using Xunit;
 
 namespace ControlEtabs.Tests
 {
