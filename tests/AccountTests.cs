@@ -29,6 +29,28 @@ namespace ControlEtabs.Tests
 		}
 
 		[Fact]
+		public void SignInWithTheInternalBrowserShowsTheResultsPaneAndLogsItsFailure()
+		{
+			Ui(async () =>
+			{
+				using (var form = ReadyForm(Model()))
+				{
+					Assert.True(Get<CheckBox>(form, "checkBox5").Checked);
+					Get<TextBox>(form, "PhoneNumber").Text = Phone;
+					Get<TextBox>(form, "Password").Text = Password;
+					Click(form, "ActionButton");
+					var log = Get<RichTextBox>(form, "MainTextBox");
+					for (int i = 0; i < 100 && !log.Text.Contains("مرورگر داخلی ناموفق بود"); i++) await Task.Delay(100);
+					form.Refresh();
+					Application.DoEvents();
+					Assert.False(form.IsDisposed);
+					Assert.Same(Get<TabPage>(form, "ResultsPane"), Get<TabControl>(form, "tabControl_Right").SelectedTab);
+					Assert.Contains("مرورگر داخلی ناموفق بود", log.Text);
+				}
+			});
+		}
+
+		[Fact]
 		public void SignInOpensThePortalThenTheRunsResultInTheSystemBrowser()
 		{
 			string bin = Path.Combine(Root, "bin"), opened = Path.Combine(Root, "opened.txt");
