@@ -74,6 +74,7 @@ namespace ControlEtabs.Tests
 			Assert.True(pages.Count >= 2);
 			Assert.Contains("/project/abc/", pages[0]);
 			Assert.Contains("گزارش چک‌لیست سازه برای پروژه", pages[0]);
+			Assert.Contains("Tower A", pages[0]);
 			Assert.Contains("Check-29", pages.Last());
 			for (int i = 0; i < pages.Count; i++)
 				Assert.Contains((i + 1).ToString(), pages[i].Split('\n').Single(l => l.Contains("صفحه")));

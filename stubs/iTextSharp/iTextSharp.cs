@@ -400,7 +400,7 @@ namespace iTextSharp.text.pdf
 	{
 		private static readonly XGraphics Measure = XGraphics.CreateMeasureContext(new XSize(2000, 2000), XGraphicsUnit.Point, XPageDirection.Downwards);
 		private const string Strong = @"A-Za-z0-9\u06F0-\u06F9\u0660-\u0669";
-		private static readonly Regex Runs = new Regex("[" + Strong + "](?:[" + Strong + @"./:\-_%+=?&#]*[" + Strong + "])?|[^" + Strong + "]+");
+		private static readonly Regex Runs = new Regex("[" + Strong + "](?:[" + Strong + @" ./:\-_%+=?&#]*[" + Strong + "])?|[^" + Strong + "]+");
 
 		internal static float Leading(Phrase phrase) { return phrase.Font.Size * 1.5f; }
 
