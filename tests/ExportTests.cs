@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -30,31 +31,64 @@ namespace ControlEtabs.Tests
 		{
 			Ui(async () =>
 			{
-				string model = Model(), drawing = Path.Combine(Root, Guid.NewGuid().ToString("N") + ".dxf");
-				File.Copy(Example("plans.dxf"), drawing);
-				using (var form = ReadyForm(model))
+				// A machine whose culture writes decimals with a comma.
+				CultureInfo culture = CultureInfo.DefaultThreadCurrentCulture, current = Thread.CurrentThread.CurrentCulture;
+				CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+				try
 				{
-					Set(form, "_referenceDrawings", ReferenceDrawingTests.Confirmed(model, drawing));
-					await Run(form);
-					Assert.StartsWith("ارسال تکمیل شد", Stage(form));
-					string tables = MainForm._tablesDir, view = Get<string>(form, "_viewUrl");
-					Assert.Equal("0.852", Get<TextBox>(form, "textBox7").Text);
-					Assert.Equal("0.784", Get<TextBox>(form, "textBox8").Text);
-					Assert.True(File.Exists(Path.Combine(tables, "Story Drifts.csv")));
-					Assert.Contains("0.852", File.ReadAllText(Path.Combine(tables, "_Model_Information.csv")));
-					var displacements = File.ReadAllLines(Path.Combine(tables, "Joint Displacements.csv"));
-					Assert.Contains("EX,Story2,13.1,0.8", displacements);
-					Assert.DoesNotContain(displacements, l => l.StartsWith("Dead"));
-					Assert.True(File.Exists(Path.Combine(tables, "Concrete Joint Envelope - ACI 318-19.csv")));
-					Assert.Single(Directory.GetFiles(Path.Combine(tables, "Models"), "*_JointShear.edb", SearchOption.AllDirectories));
-					using (var zip = ZipFile.OpenRead(tables + ".zip"))
-						Assert.Contains(zip.Entries, e => e.FullName == "ReferenceDrawings/manifest.json");
-					Assert.Contains(Get<ListBox>(form, "_stageHistory").Items.Cast<string>(), s => s.Contains("استخراج جدول‌ها"));
-					string page = await new HttpClient().GetStringAsync(view);
-					Assert.Contains("Story Drifts.csv", page);
-					Assert.Contains("Tower A", page);
-					Assert.Contains("Story2 @ 6.4 m", page);
+					string model = Model(), drawing = Path.Combine(Root, Guid.NewGuid().ToString("N") + ".dxf");
+					File.Copy(Example("plans.dxf"), drawing);
+					using (var form = ReadyForm(model))
+					{
+						Set(form, "_referenceDrawings", ReferenceDrawingTests.Confirmed(model, drawing));
+						await Run(form);
+						Assert.StartsWith("ارسال تکمیل شد", Stage(form));
+						string tables = MainForm._tablesDir, view = Get<string>(form, "_viewUrl");
+						Assert.Equal("0.852", Get<TextBox>(form, "textBox7").Text);
+						Assert.Equal("0.784", Get<TextBox>(form, "textBox8").Text);
+						Assert.True(File.Exists(Path.Combine(tables, "Story Drifts.csv")));
+						Assert.Contains("0.852", File.ReadAllText(Path.Combine(tables, "_Model_Information.csv")));
+						var displacements = File.ReadAllLines(Path.Combine(tables, "Joint Displacements.csv"));
+						Assert.Contains("EX,Story2,13.1,0.8", displacements);
+						Assert.DoesNotContain(displacements, l => l.StartsWith("Dead"));
+						Assert.True(File.Exists(Path.Combine(tables, "Concrete Joint Envelope - ACI 318-19.csv")));
+						Assert.Single(Directory.GetFiles(Path.Combine(tables, "Models"), "*_JointShear.edb", SearchOption.AllDirectories));
+						using (var zip = ZipFile.OpenRead(tables + ".zip"))
+							Assert.Contains(zip.Entries, e => e.FullName == "ReferenceDrawings/manifest.json");
+						Assert.Contains(Get<ListBox>(form, "_stageHistory").Items.Cast<string>(), s => s.Contains("استخراج جدول‌ها"));
+						string page = await new HttpClient().GetStringAsync(view);
+						Assert.Contains("Story Drifts.csv", page);
+						Assert.Contains("Tower A", page);
+						Assert.Contains("Story2 @ 6.4 m", page);
+					}
 				}
+				finally
+				{
+					CultureInfo.DefaultThreadCurrentCulture = culture;
+					Thread.CurrentThread.CurrentCulture = current;
+				}
+			});
+		}
+
+		[Fact]
+		public void TableThatEtabsFailsToExportIsLoggedAsAnErrorAndNotAsCreated()
+		{
+			Ui(async () =>
+			{
+				var api = EtabsInstallation.Create(Etabs);
+				api.ApplicationStart();
+				MainForm._modelPath = Model();
+				EtabsModelInput.Open(api.SapModel, MainForm._modelPath);
+				MainForm._tablesDir = Path.Combine(Root, "tables-" + Guid.NewGuid().ToString("N"));
+				Directory.CreateDirectory(Path.Combine(MainForm._tablesDir, "Story Drifts.csv"));
+				string log = MainForm._tablesDir + ".log";
+				var bar = new ProgressBar();
+				bar.CreateControl();
+				await new TableRetriever(api.SapModel, new LoggerService(null, log)).RetrieveTablesAndFieldsAsync(MainForm._tablesDir, bar, CancellationToken.None, new CheckBox());
+				string text = File.ReadAllText(log);
+				Assert.Contains("[Error] Table \"Story Drifts\"", text);
+				Assert.DoesNotContain("\"Story Drifts\" was created", text);
+				Assert.True(File.Exists(Path.Combine(MainForm._tablesDir, "Story Forces.csv")));
 			});
 		}
 

@@ -189,7 +189,8 @@ namespace ETABSv1
 			string[] fields; List<string[]> rows;
 			if (!Select(TableKey, FieldKeyList, out fields, out rows)) return 1;
 			Func<string, string> cell = v => v.Contains(sepChar) || v.Contains("\"") ? "\"" + v.Replace("\"", "\"\"") + "\"" : v;
-			System.IO.File.WriteAllLines(csvFilePath, new[] { string.Join(sepChar, fields.Select(cell)) }.Concat(rows.Select(r => string.Join(sepChar, r.Select(cell)))));
+			try { System.IO.File.WriteAllLines(csvFilePath, new[] { string.Join(sepChar, fields.Select(cell)) }.Concat(rows.Select(r => string.Join(sepChar, r.Select(cell))))); }
+			catch (Exception) { return 1; }
 			TableVersion = 1;
 			return 0;
 		}

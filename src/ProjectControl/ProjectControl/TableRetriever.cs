@@ -3,6 +3,7 @@ using ControlEtabs;
 using ETABSv1;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -246,6 +247,11 @@ namespace ControlEtabs
                             csvPath,            // direct CSV output
                             ","                 // CSV delimiter
                         );
+                        if (ret2 != 0)
+                        {
+                            _logger.Log("Table \"" + tableName + "\" could not be exported (error " + ret2 + ").", ControlEtabs.Services.logLevel.Error);
+                            continue;
+                        }
                     }
                     catch (Exception ex)
                     {
@@ -521,6 +527,11 @@ namespace ControlEtabs
                                 csvPath,            // direct CSV output
                                 ","                 // CSV delimiter
                             );
+                            if (ret2 != 0)
+                            {
+                                _logger.Log("Table \"" + name + "\" could not be exported (error " + ret2 + ").", ControlEtabs.Services.logLevel.Error);
+                                continue;
+                            }
                         }
                         catch (Exception ex)
                         {
@@ -803,8 +814,8 @@ namespace ControlEtabs
                     string story = TableData2[baseIndex + colStory2];
 
                     // Parse displacements as double; use Absolute values for comparison
-                    double ux = double.TryParse(TableData2[baseIndex + colUX], out double uxVal) ? Math.Abs(uxVal) : 0.0;
-                    double uy = double.TryParse(TableData2[baseIndex + colUY], out double uyVal) ? Math.Abs(uyVal) : 0.0;
+                    double ux = double.TryParse(TableData2[baseIndex + colUX], NumberStyles.Float, CultureInfo.InvariantCulture, out double uxVal) ? Math.Abs(uxVal) : 0.0;
+                    double uy = double.TryParse(TableData2[baseIndex + colUY], NumberStyles.Float, CultureInfo.InvariantCulture, out double uyVal) ? Math.Abs(uyVal) : 0.0;
 
                     var key = (loadCase, story);
 
@@ -844,7 +855,7 @@ namespace ControlEtabs
                 // Write each row of data
                 foreach (var item in results)
                 {
-                    writer.WriteLine($"{item.LoadCase},{item.Story},{item.MaxUX},{item.MaxUY}");
+                    writer.WriteLine(FormattableString.Invariant($"{item.LoadCase},{item.Story},{item.MaxUX},{item.MaxUY}"));
                 }
             }
 
