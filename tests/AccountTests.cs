@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
@@ -22,6 +23,8 @@ namespace ControlEtabs.Tests
 				var restored = new LoginService();
 				restored.LoadCookies();
 				Assert.Equal(session, restored.GetCookieValue("sessionid"));
+				login.ClearCookies();
+				Assert.Null(Get<HttpClientHandler>(login, "_handler").CookieContainer.GetCookies(new Uri("http://127.0.0.1:" + Port))["sessionid"]);
 				int dialogs = Dialogs.Count;
 				Assert.False(await new LoginService().Login(Phone, "wrong"));
 				Assert.Equal(dialogs + 1, Dialogs.Count);
@@ -38,6 +41,11 @@ namespace ControlEtabs.Tests
 					Assert.True(Get<CheckBox>(form, "checkBox5").Checked);
 					Get<TextBox>(form, "PhoneNumber").Text = Phone;
 					Get<TextBox>(form, "Password").Text = Password;
+					var settings = Directory.GetFiles(Root, "user.config", SearchOption.AllDirectories);
+					Assert.NotEmpty(settings);
+					Assert.DoesNotContain(settings, f => File.ReadAllText(f).Contains(Password));
+					using (var again = new MainForm())
+						Assert.Equal(Password, Get<TextBox>(again, "Password").Text);
 					Click(form, "ActionButton");
 					var log = Get<RichTextBox>(form, "MainTextBox");
 					for (int i = 0; i < 100 && !log.Text.Contains("مرورگر داخلی ناموفق بود"); i++) await Task.Delay(100);

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -75,7 +77,9 @@ namespace ControlEtabs
 			_logger = new ControlEtabs.Services.LoggerService(MainTextBox, "myPluginLog.txt");
 			textBox_API.Text = Settings.Default.User_API_key;
 			PhoneNumber.Text = Settings.Default.PhoneNumber;
-			Password.Text = Settings.Default.Password;
+			try { Password.Text = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(Settings.Default.Password), null, DataProtectionScope.CurrentUser)); }
+			catch (FormatException) { Password.Text = Settings.Default.Password; }
+			catch (CryptographicException) { Password.Text = Settings.Default.Password; }
 			InitializeWorkflowRuntime();
 		}
 
@@ -315,7 +319,7 @@ namespace ControlEtabs
 		private void Password_TextChanged(object sender, EventArgs e)
 		{
 			if (IsDesignerHosted) return;
-			Settings.Default.Password = Password.Text;
+			Settings.Default.Password = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(Password.Text), null, DataProtectionScope.CurrentUser));
 			Settings.Default.Save();
 		}
 

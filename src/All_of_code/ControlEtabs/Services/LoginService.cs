@@ -96,7 +96,8 @@ namespace ControlEtabs
 
         public void ClearCookies()
         {
-            _cookieContainer = new CookieContainer();
+            _client.Dispose();
+            InitializeHttpClient();
         }
 
         public void SaveCookies()
