@@ -89,30 +89,30 @@ namespace ControlEtabs
 
             _logger.Log("The Joint Shear file has been created.", logLevel.Info);
 
-            string[] Field_Ptr = null;
-            int NumberRecords = 0;
-            string TableVersion = null;
-            string FieldKeyList = ",";
+            string[] fieldKeyList = null;
+            int tableVersion = 0;
+            string groupName = null;
+            string delimiter = ",";
 
             try
             {
                 //Export "Concrete Joint Envelope - ACI 318-19" CSV Export
                 string aci2019name = "Concrete Joint Envelope - ACI 318-19";
                 string aci2019_safe = string.Concat(aci2019name.Split(Path.GetInvalidFileNameChars()));
-                string TableKey2019 = Path.Combine(tablesDir, aci2019_safe + ".csv");
-                _sapModel.DatabaseTables.GetTableForDisplayCSVFile(aci2019name, ref Field_Ptr, TableVersion, ref NumberRecords, TableKey2019, FieldKeyList);
+                string csvPath2019 = Path.Combine(tablesDir, aci2019_safe + ".csv");
+                _sapModel.DatabaseTables.GetTableForDisplayCSVFile(aci2019name, ref fieldKeyList, groupName, ref tableVersion, csvPath2019, delimiter);
 
                 //Export "Concrete Joint Envelope - ACI 318-14" CSV Export
                 string aci14name = "Concrete Joint Envelope - ACI 318-14";
                 string aci14_safe = string.Concat(aci14name.Split(Path.GetInvalidFileNameChars()));
-                string TableKey14 = Path.Combine(tablesDir, aci14_safe + ".csv");
-                _sapModel.DatabaseTables.GetTableForDisplayCSVFile(aci14name, ref Field_Ptr, TableVersion, ref NumberRecords, TableKey14, FieldKeyList);
+                string csvPath14 = Path.Combine(tablesDir, aci14_safe + ".csv");
+                _sapModel.DatabaseTables.GetTableForDisplayCSVFile(aci14name, ref fieldKeyList, groupName, ref tableVersion, csvPath14, delimiter);
 
                 // Export "Concrete Joint Envelope - ACI 318-08" CSV Export
                 string aci08name = "Concrete Joint Envelope - ACI 318-08";
                 string aci08_safe = string.Concat(aci08name.Split(Path.GetInvalidFileNameChars()));
-                string TableKey08 = Path.Combine(tablesDir, aci08_safe + ".csv");
-                _sapModel.DatabaseTables.GetTableForDisplayCSVFile(aci08name, ref Field_Ptr, TableVersion, ref NumberRecords, TableKey08, FieldKeyList);
+                string csvPath08 = Path.Combine(tablesDir, aci08_safe + ".csv");
+                _sapModel.DatabaseTables.GetTableForDisplayCSVFile(aci08name, ref fieldKeyList, groupName, ref tableVersion, csvPath08, delimiter);
             }
             catch (Exception ex)
             {
@@ -191,12 +191,12 @@ namespace ControlEtabs
 
         // JointShear Preferences Function
 
-        public void SetJointShearPhiPref(cSapModel _sapModel, double phi)
+        public void SetJointShearPhiPref(cSapModel sapModel, double phi)
         {
             try
             {
                 string designCode = string.Empty;
-                int ret = _sapModel.DesignConcrete.GetCode(ref designCode);
+                int ret = sapModel.DesignConcrete.GetCode(ref designCode);
 
                 if (ret != 0)
                 {
@@ -210,11 +210,11 @@ namespace ControlEtabs
                 switch (designCode.Trim())
                 {
                     case "ACI 318-14":
-                        ret = _sapModel.DesignConcrete.ACI318_14.SetPreference(15, phi);
+                        ret = sapModel.DesignConcrete.ACI318_14.SetPreference(15, phi);
                         break;
 
                     case "ACI 318-19":
-                        ret = _sapModel.DesignConcrete.ACI318_19.SetPreference(15, phi);
+                        ret = sapModel.DesignConcrete.ACI318_19.SetPreference(15, phi);
                         break;
 
                     default:
@@ -239,12 +239,12 @@ namespace ControlEtabs
 
         // Joint Shear Overwrite Function
 
-        public void SetJointShearOverwrites(cSapModel _sapModel, double state)
+        public void SetJointShearOverwrites(cSapModel sapModel, double state)
         {
             try
             {
                 string designCode = string.Empty;
-                int ret = _sapModel.DesignConcrete.GetCode(ref designCode);
+                int ret = sapModel.DesignConcrete.GetCode(ref designCode);
 
                 if (ret != 0)
                 {
@@ -256,11 +256,11 @@ namespace ControlEtabs
                 switch (designCode.Trim())
                 {
                     case "ACI 318-14":
-                        ret = _sapModel.DesignConcrete.ACI318_14.SetOverwrite(" ", 1, state, eItemType.SelectedObjects);
+                        ret = sapModel.DesignConcrete.ACI318_14.SetOverwrite(" ", 1, state, eItemType.SelectedObjects);
                         break;
 
                     case "ACI 318-19":
-                        ret = _sapModel.DesignConcrete.ACI318_19.SetOverwrite(" ", 1, state, eItemType.SelectedObjects);
+                        ret = sapModel.DesignConcrete.ACI318_19.SetOverwrite(" ", 1, state, eItemType.SelectedObjects);
                         break;
 
                     default:

@@ -384,14 +384,14 @@ namespace ControlEtabs
 			SelectEtabsVersion();
 		}
 
-		public static int IsEtabsAnalyzed(ETABSv1.cSapModel _sapModel)
+		public static int IsEtabsAnalyzed(ETABSv1.cSapModel sapModel)
 		{
 			// Load cases available.
 			int numberLoadCases = 0;
 			string[] loadCases = new string[0];
 			int[] caseStatus = new int[0];
 
-			int isAnalyzed = _sapModel.Analyze.GetCaseStatus(ref numberLoadCases, ref loadCases, ref caseStatus);
+			int isAnalyzed = sapModel.Analyze.GetCaseStatus(ref numberLoadCases, ref loadCases, ref caseStatus);
 			if (isAnalyzed != 0 || numberLoadCases == 0)
 			{
 				return 0; // Not analyzed or failed
@@ -409,9 +409,9 @@ namespace ControlEtabs
 			return 0; // No case analyzed yet
 		}
 
-		private string RunAnalyze(ETABSv1.cSapModel _sapModel)
+		private string RunAnalyze(ETABSv1.cSapModel sapModel)
 		{
-			if (_sapModel.Analyze.RunAnalysis() != 0)
+			if (sapModel.Analyze.RunAnalysis() != 0)
 			{
 				return "Failed to analyze the model.";
 			}
@@ -421,9 +421,9 @@ namespace ControlEtabs
 			}
 		}
 
-		private string DesignConcrete(ETABSv1.cSapModel _sapModel)
+		private string DesignConcrete(ETABSv1.cSapModel sapModel)
 		{
-			if (_sapModel.DesignConcrete.StartDesign() != 0)
+			if (sapModel.DesignConcrete.StartDesign() != 0)
 			{
 				return "Failed to start concrete design.";
 			}
