@@ -73,8 +73,6 @@ namespace ControlEtabs
                     }
                 }
 
-                var currentCookies = _cookieContainer.GetCookies(new Uri(_baseUrl));
-
                 if (response.IsSuccessStatusCode)
                 {
                     SaveCookies();

@@ -18,9 +18,9 @@ namespace ControlEtabs
 
         public PdfExporter()
         {
-            _font = FontManager.GetFont(9f, (int)FontStyle.Regular);
-            _linkFont = FontManager.GetFont(7f, (int)FontStyle.Regular);
-            _titleFont = FontManager.GetFont(12f, (int)FontStyle.Bold);
+            _font = FontManager.GetFont(9f, Font.NORMAL);
+            _linkFont = FontManager.GetFont(7f, Font.NORMAL);
+            _titleFont = FontManager.GetFont(12f, Font.BOLD);
         }
 
         public void Export(string url, DataGridView dgv, string filePath, string modelName, string system, string risk,
@@ -84,7 +84,7 @@ namespace ControlEtabs
                     qrTable.AddCell(infoTableCell);
 
                     // سلول برای متن لینک آنلاین
-                    PdfPCell LinkPrivewCell = new PdfPCell(new Phrase(url, _linkFont))
+                    PdfPCell linkPreviewCell = new PdfPCell(new Phrase(url, _linkFont))
                     {
                         Border = PdfPCell.NO_BORDER,
                         HorizontalAlignment = Element.ALIGN_CENTER
@@ -96,7 +96,7 @@ namespace ControlEtabs
                         Border = PdfPCell.NO_BORDER,
                         HorizontalAlignment = Element.ALIGN_CENTER
                     };
-                    qrTable.AddCell(LinkPrivewCell);
+                    qrTable.AddCell(linkPreviewCell);
                     qrTable.AddCell(emptyTextCell);
                     document.Add(qrTable);
                     document.Add(new Paragraph("\n"));
@@ -175,7 +175,6 @@ namespace ControlEtabs
             string[] titles = { system, "سیستم سازه\u200Cای:", floorCount, "تعداد طبقه:",
                                 risk, "خطرپذیری:", roofType, "نوع سقف:",
                                 height, "ارتفاع (متر):", soilType, "تیپ خاک:"};
-            int count = 0;
             foreach (string item in titles)
             {
                 PdfPCell childCell = new PdfPCell(new Phrase(item, _font))
@@ -188,7 +187,6 @@ namespace ControlEtabs
                     FixedHeight = 25f
                 };
                 infoTable.AddCell(childCell);
-                count++;
             }
 
             return infoTable;
