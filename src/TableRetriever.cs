@@ -65,7 +65,7 @@ namespace ControlEtabs
             return filterTables;
         }
 
-        public void RetrieveTablesAndFields(string tablesDir, ProgressBar progressBar, CancellationToken token, CheckBox checkBox1)
+        public void RetrieveTablesAndFields(string tablesDir, ProgressBar progressBar, CancellationToken token, CheckBox showDetails)
         {
             var filterTables = ReadEmbeddedTableFilter(); // Read the embedded table filter file
 
@@ -155,7 +155,7 @@ namespace ControlEtabs
                 if (filterTables != null && !filterTables.ContainsKey(tableName))
                 {
 
-                    if (checkBox1.Checked == true)
+                    if (showDetails.Checked == true)
                     {
 
                         _logger.Log($"Table {i + 1}: \"{tableName}\" wasn't in your requested tables.", ControlEtabs.Services.logLevel.Info);
@@ -209,7 +209,7 @@ namespace ControlEtabs
                         // Warn in the log
                         if (missingFields.Count > 0)
                         {
-                            if (checkBox1.Checked == true)
+                            if (showDetails.Checked == true)
                             {
                                 _logger.Log(
                                     "Warning: In table \"" + tableName + "\", " +
@@ -262,7 +262,7 @@ namespace ControlEtabs
 
 
                     // Log success
-                    if (checkBox1.Checked == true)
+                    if (showDetails.Checked == true)
                     {
 
                         _logger.Log(
@@ -308,7 +308,7 @@ namespace ControlEtabs
             // --- Check for unmatched tables in filterTables ---
             if (filterTables != null && filterTables.Count > 0)
             {
-                if (checkBox1.Checked == true)
+                if (showDetails.Checked == true)
                 {
 
                     foreach (var unmatchedTable in filterTables)
@@ -336,7 +336,7 @@ namespace ControlEtabs
         public async Task RetrieveTablesAndFieldsAsync( string tablesDir,
                                                         ProgressBar progressBar,
                                                         CancellationToken token,
-                                                        CheckBox checkBox1,
+                                                        CheckBox showDetails,
                                                         ISet<string> selectedTableNames = null)
         {
             // 1) Pull in the embedded filter
@@ -436,7 +436,7 @@ namespace ControlEtabs
                     // skip un-requested tables
                     if (filterTables != null && !filterTables.ContainsKey(name))
                     {
-                        if (checkBox1.Checked)
+                        if (showDetails.Checked)
                             _logger.Log(
                               $"Table {i + 1}: \"{name}\" wasn't in your requested tables.",
                               ControlEtabs.Services.logLevel.Info
@@ -489,7 +489,7 @@ namespace ControlEtabs
                             // Warn in the log
                             if (missingFields.Count > 0)
                             {
-                                if (checkBox1.Checked == true)
+                                if (showDetails.Checked == true)
                                 {
                                     _logger.Log(
                                         "Warning: In table \"" + name + "\", " +
@@ -538,7 +538,7 @@ namespace ControlEtabs
                             _logger.Log("An error occurred: " + ex.Message, ControlEtabs.Services.logLevel.Error);
                             throw;
                         }
-                        if (checkBox1.Checked == true)
+                        if (showDetails.Checked == true)
                         {
 
                             _logger.Log(
@@ -587,7 +587,7 @@ namespace ControlEtabs
             // 6) Any leftovers in the dictionary were not found
             if (filterTables != null && filterTables.Count > 0)
             {
-                if (checkBox1.Checked == true)
+                if (showDetails.Checked == true)
                 {
                     foreach (var orphan in filterTables)
                     {
@@ -642,38 +642,38 @@ namespace ControlEtabs
             }
         }
 
-        public int SaveInformationCsv(cSapModel SapModel, TextBox textBox2, TextBox textBox7, TextBox textBox8, ComboBox comboBox1, ComboBox comboBox2, ComboBox comboBox3)
+        public int SaveInformationCsv(cSapModel SapModel, TextBox projectName, TextBox periodX, TextBox periodY, ComboBox soilType, ComboBox structuralSystem, ComboBox designSpectralAcceleration)
         {
-            string FileNAmecsv = null;
+            string FileNameCsv = null;
             string PeriodXcsv = null;
             string PeriodYcsv = null;
             string SoilTypeCsv = null;
             string StructuralSystemCsv = null;
             string DesignSpectralAccelerationCsv = null;
 
-            textBox2.Invoke((MethodInvoker)(() =>
+            projectName.Invoke((MethodInvoker)(() =>
             {
-                FileNAmecsv = textBox2.Text.Trim();
+                FileNameCsv = projectName.Text.Trim();
             }));
-            textBox7.Invoke((MethodInvoker)(() =>
+            periodX.Invoke((MethodInvoker)(() =>
             {
-                PeriodXcsv = textBox7.Text.Trim();
+                PeriodXcsv = periodX.Text.Trim();
             }));
-            textBox8.Invoke((MethodInvoker)(() =>
+            periodY.Invoke((MethodInvoker)(() =>
             {
-                PeriodYcsv = textBox8.Text.Trim();
+                PeriodYcsv = periodY.Text.Trim();
             }));
-            comboBox1.Invoke((MethodInvoker)(() =>
+            soilType.Invoke((MethodInvoker)(() =>
             {
-                SoilTypeCsv = comboBox1.Text.Trim();
+                SoilTypeCsv = soilType.Text.Trim();
             }));
-            comboBox2.Invoke((MethodInvoker)(() =>
+            structuralSystem.Invoke((MethodInvoker)(() =>
             {
-                StructuralSystemCsv = comboBox2.Text.Trim();
+                StructuralSystemCsv = structuralSystem.Text.Trim();
             }));
-            comboBox3.Invoke((MethodInvoker)(() =>
+            designSpectralAcceleration.Invoke((MethodInvoker)(() =>
             {
-                DesignSpectralAccelerationCsv = comboBox3.Text.Trim();
+                DesignSpectralAccelerationCsv = designSpectralAcceleration.Text.Trim();
             }));
 
             // Define the path for the CSV file
@@ -694,7 +694,7 @@ namespace ControlEtabs
 
                     // Data row
                     writer.WriteLine($"{text}," +
-                                     $"{FileNAmecsv}," +
+                                     $"{FileNameCsv}," +
                                      $"{PeriodXcsv}," +
                                      $"{PeriodYcsv}," +
                                      $"{SoilTypeCsv}," +
@@ -755,41 +755,41 @@ namespace ControlEtabs
             }
 
             // 3A. Retrieve Joint Displacements
-            string[] FieldsKeysIncluded2 = Array.Empty<string>();
-            string[] TableData2 = Array.Empty<string>();
-            int NumberRecords2 = 0;
+            string[] FieldsKeysIncluded = Array.Empty<string>();
+            string[] TableData = Array.Empty<string>();
+            int NumberRecords = 0;
 
             // Retrieve the Joint Displacements table
-            string TableKey2 = "Joint Displacements";
-            string GroupName2 = "All";
-            string[] FieldKeyList2 = Array.Empty<string>();
-            int TableVersion2 = 0;
+            string TableKey = "Joint Displacements";
+            string GroupName = "All";
+            string[] FieldKeyList = Array.Empty<string>();
+            int TableVersion = 0;
 
-            int ret3 = _sapModel.DatabaseTables.GetTableForDisplayArray(
-                TableKey2,
-                ref FieldKeyList2,
-                GroupName2,
-                ref TableVersion2,
-                ref FieldsKeysIncluded2,
-                ref NumberRecords2,
-                ref TableData2
+            int retTable = _sapModel.DatabaseTables.GetTableForDisplayArray(
+                TableKey,
+                ref FieldKeyList,
+                GroupName,
+                ref TableVersion,
+                ref FieldsKeysIncluded,
+                ref NumberRecords,
+                ref TableData
             );
 
-            if (ret3 != 0)
+            if (retTable != 0)
             {
                 MessageBox.Show("Error retrieving Joint Displacements table.");
                 return;
             }
 
-            int numCols2 = FieldsKeysIncluded2.Length;
+            int numCols = FieldsKeysIncluded.Length;
 
             // Identify column indices
-            int colOutputCase2 = Array.IndexOf(FieldsKeysIncluded2, "OutputCase");
-            int colStory2 = Array.IndexOf(FieldsKeysIncluded2, "Story");
-            int colUX = Array.IndexOf(FieldsKeysIncluded2, "Ux");
-            int colUY = Array.IndexOf(FieldsKeysIncluded2, "Uy");
+            int colOutputCase = Array.IndexOf(FieldsKeysIncluded, "OutputCase");
+            int colStory = Array.IndexOf(FieldsKeysIncluded, "Story");
+            int colUX = Array.IndexOf(FieldsKeysIncluded, "Ux");
+            int colUY = Array.IndexOf(FieldsKeysIncluded, "Uy");
 
-            if (colOutputCase2 == -1 || colStory2 == -1 || colUX == -1 || colUY == -1)
+            if (colOutputCase == -1 || colStory == -1 || colUX == -1 || colUY == -1)
             {
                 MessageBox.Show("Required columns not found: OutputCase, Story, Ux, Uy");
                 return;
@@ -798,12 +798,12 @@ namespace ControlEtabs
             // 4. Aggregate Maximum Displacements per LoadCase and Story
             var displacementData = new Dictionary<(string LoadCase, string Story), (double MaxUX, double MaxUY)>();
 
-            for (int r = 0; r < NumberRecords2; r++)
+            for (int r = 0; r < NumberRecords; r++)
             {
-                int baseIndex = r * numCols2;
-                if ((baseIndex + colUY) < TableData2.Length)
+                int baseIndex = r * numCols;
+                if ((baseIndex + colUY) < TableData.Length)
                 {
-                    string loadCase = TableData2[baseIndex + colOutputCase2];
+                    string loadCase = TableData[baseIndex + colOutputCase];
 
                     // Filter: only process if this is one of our seismic load patterns
                     if (!seismicLoadPatterns.Contains(loadCase))
@@ -811,11 +811,11 @@ namespace ControlEtabs
                         continue;
                     }
 
-                    string story = TableData2[baseIndex + colStory2];
+                    string story = TableData[baseIndex + colStory];
 
                     // Parse displacements as double; use Absolute values for comparison
-                    double ux = double.TryParse(TableData2[baseIndex + colUX], NumberStyles.Float, CultureInfo.InvariantCulture, out double uxVal) ? Math.Abs(uxVal) : 0.0;
-                    double uy = double.TryParse(TableData2[baseIndex + colUY], NumberStyles.Float, CultureInfo.InvariantCulture, out double uyVal) ? Math.Abs(uyVal) : 0.0;
+                    double ux = double.TryParse(TableData[baseIndex + colUX], NumberStyles.Float, CultureInfo.InvariantCulture, out double uxVal) ? Math.Abs(uxVal) : 0.0;
+                    double uy = double.TryParse(TableData[baseIndex + colUY], NumberStyles.Float, CultureInfo.InvariantCulture, out double uyVal) ? Math.Abs(uyVal) : 0.0;
 
                     var key = (loadCase, story);
 
