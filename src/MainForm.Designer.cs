@@ -18,11 +18,11 @@ namespace ControlEtabs
             this.workflowLabel13 = new Label();
             this.button13 = new Button();
             this.workflowLabel14 = new Label();
-            this.checkBox2 = new CheckBox();
+            this.checkBox_AnalyzeDesign = new CheckBox();
             this.workflowLabel15 = new Label();
             this.workflowLabel16 = new Label();
             this.workflowLabel17 = new Label();
-            this.textBox1 = new TextBox();
+            this.textBox_ModelPath = new TextBox();
             this.workflowLabel18 = new Label();
             this._modelsGrid = new DataGridView();
             this.workflowDataGridViewTextBoxColumn19 = new DataGridViewTextBoxColumn();
@@ -30,11 +30,11 @@ namespace ControlEtabs
             this.workflowDataGridViewTextBoxColumn21 = new DataGridViewTextBoxColumn();
             this.workflowDataGridViewTextBoxColumn22 = new DataGridViewTextBoxColumn();
             this.workflowLabel23 = new Label();
-            this.checkBox4 = new CheckBox();
+            this.checkBox_AutoPeriods = new CheckBox();
             this.workflowLabel24 = new Label();
-            this.textBox7 = new TextBox();
+            this.textBox_PeriodX = new TextBox();
             this.workflowLabel25 = new Label();
-            this.textBox8 = new TextBox();
+            this.textBox_PeriodY = new TextBox();
             this._readinessPage = new TabPage();
             this.readinessLayout = new TableLayoutPanel();
             this.workflowLabel27 = new Label();
@@ -54,8 +54,8 @@ namespace ControlEtabs
             this.panel4 = new Panel();
             this.MainTextBox = new RichTextBox();
             this.panel3 = new Panel();
-            this.button11 = new Button();
-            this.checkBox1 = new CheckBox();
+            this.button_ClearLog = new Button();
+            this.checkBox_Details = new CheckBox();
             this.ResultsPane = new TabPage();
             this.webView_WebResults = new WebView2();
             this._engineLabel = new Label();
@@ -68,13 +68,13 @@ namespace ControlEtabs
             this.tabPage2 = new TabPage();
             this.identityLayout = new TableLayoutPanel();
             this.workflowLabel6 = new Label();
-            this.textBox2 = new TextBox();
+            this.textBox_ProjectName = new TextBox();
             this.workflowLabel7 = new Label();
-            this.comboBox1 = new ComboBox();
+            this.comboBox_SoilType = new ComboBox();
             this.workflowLabel8 = new Label();
-            this.comboBox2 = new ComboBox();
+            this.comboBox_StructuralSystem = new ComboBox();
             this.workflowLabel9 = new Label();
-            this.comboBox3 = new ComboBox();
+            this.comboBox_SeismicHazard = new ComboBox();
             this.workflowLabel10 = new Label();
             this.workflowLabel11 = new Label();
             this.selectEtabsVersionButton = new Button();
@@ -95,7 +95,7 @@ namespace ControlEtabs
             this.workflowLabel43 = new Label();
             this.Password = new TextBox();
             this.workflowLabel44 = new Label();
-            this.checkBox5 = new CheckBox();
+            this.checkBox_InternalBrowser = new CheckBox();
             this.workflowLabel45 = new Label();
             this.ActionButton = new Button();
             this._projectStructureCheckBox = new CheckBox();
@@ -146,7 +146,7 @@ namespace ControlEtabs
             this.button_Send = new Button();
             this.button_Get = new Button();
             this.numericUpDown1 = new NumericUpDown();
-            this.button6 = new Button();
+            this.button_PdfReport = new Button();
             this.tabPage1 = new TabPage();
             this.trackBar1 = new TrackBar();
             this.groupBox1 = new GroupBox();
@@ -224,19 +224,19 @@ namespace ControlEtabs
             this.modelsLayout.Controls.Add(this.workflowLabel13, 0, 0);
             this.modelsLayout.Controls.Add(this.button13, 1, 0);
             this.modelsLayout.Controls.Add(this.workflowLabel14, 0, 1);
-            this.modelsLayout.Controls.Add(this.checkBox2, 1, 1);
+            this.modelsLayout.Controls.Add(this.checkBox_AnalyzeDesign, 1, 1);
             this.modelsLayout.Controls.Add(this.workflowLabel15, 0, 2);
             this.modelsLayout.Controls.Add(this.workflowLabel16, 1, 2);
             this.modelsLayout.Controls.Add(this.workflowLabel17, 0, 3);
-            this.modelsLayout.Controls.Add(this.textBox1, 1, 3);
+            this.modelsLayout.Controls.Add(this.textBox_ModelPath, 1, 3);
             this.modelsLayout.Controls.Add(this.workflowLabel18, 0, 4);
             this.modelsLayout.Controls.Add(this._modelsGrid, 1, 4);
             this.modelsLayout.Controls.Add(this.workflowLabel23, 0, 5);
-            this.modelsLayout.Controls.Add(this.checkBox4, 1, 5);
+            this.modelsLayout.Controls.Add(this.checkBox_AutoPeriods, 1, 5);
             this.modelsLayout.Controls.Add(this.workflowLabel24, 0, 6);
-            this.modelsLayout.Controls.Add(this.textBox7, 1, 6);
+            this.modelsLayout.Controls.Add(this.textBox_PeriodX, 1, 6);
             this.modelsLayout.Controls.Add(this.workflowLabel25, 0, 7);
-            this.modelsLayout.Controls.Add(this.textBox8, 1, 7);
+            this.modelsLayout.Controls.Add(this.textBox_PeriodY, 1, 7);
             this.modelsLayout.Dock = DockStyle.Top;
             this.modelsLayout.Font = new Font("IRANSansWeb(FaNum)", 10.2F);
             this.modelsLayout.ForeColor = SystemColors.ControlText;
@@ -308,21 +308,21 @@ namespace ControlEtabs
             this.workflowLabel14.TabIndex = 1;
             this.workflowLabel14.Text = "عملیات اختیاری";
             // 
-            // checkBox2
+            // checkBox_AnalyzeDesign
             // 
-            this.checkBox2.Anchor = AnchorStyles.Left;
-            this.checkBox2.AutoSize = true;
-            this.checkBox2.BackColor = Color.White;
-            this.checkBox2.Font = new Font("IRANSansWeb(FaNum)", 10.2F);
-            this.checkBox2.ForeColor = SystemColors.ControlText;
-            this.checkBox2.Location = new Point(688, 103);
-            this.checkBox2.Margin = new Padding(10);
-            this.checkBox2.Name = "checkBox2";
-            this.checkBox2.RightToLeft = RightToLeft.Yes;
-            this.checkBox2.Size = new Size(295, 31);
-            this.checkBox2.TabIndex = 1;
-            this.checkBox2.Text = "اجرای تحلیل و طراحی روی نسخه کاری";
-            this.checkBox2.UseVisualStyleBackColor = true;
+            this.checkBox_AnalyzeDesign.Anchor = AnchorStyles.Left;
+            this.checkBox_AnalyzeDesign.AutoSize = true;
+            this.checkBox_AnalyzeDesign.BackColor = Color.White;
+            this.checkBox_AnalyzeDesign.Font = new Font("IRANSansWeb(FaNum)", 10.2F);
+            this.checkBox_AnalyzeDesign.ForeColor = SystemColors.ControlText;
+            this.checkBox_AnalyzeDesign.Location = new Point(688, 103);
+            this.checkBox_AnalyzeDesign.Margin = new Padding(10);
+            this.checkBox_AnalyzeDesign.Name = "checkBox_AnalyzeDesign";
+            this.checkBox_AnalyzeDesign.RightToLeft = RightToLeft.Yes;
+            this.checkBox_AnalyzeDesign.Size = new Size(295, 31);
+            this.checkBox_AnalyzeDesign.TabIndex = 1;
+            this.checkBox_AnalyzeDesign.Text = "اجرای تحلیل و طراحی روی نسخه کاری";
+            this.checkBox_AnalyzeDesign.UseVisualStyleBackColor = true;
             // 
             // workflowLabel15
             // 
@@ -370,21 +370,21 @@ namespace ControlEtabs
             this.workflowLabel17.TabIndex = 3;
             this.workflowLabel17.Text = "مسیر انتخاب‌شده";
             // 
-            // textBox1
+            // textBox_ModelPath
             // 
-            this.textBox1.Anchor = AnchorStyles.Left | AnchorStyles.Right;
-            this.textBox1.BackColor = Color.FromArgb(232, 240, 245);
-            this.textBox1.BorderStyle = BorderStyle.FixedSingle;
-            this.textBox1.Font = new Font("IRANSansWeb(FaNum)", 10.2F);
-            this.textBox1.ForeColor = SystemColors.WindowText;
-            this.textBox1.Location = new Point(35, 228);
-            this.textBox1.Margin = new Padding(10);
-            this.textBox1.MinimumSize = new Size(250, 30);
-            this.textBox1.Name = "textBox1";
-            this.textBox1.ReadOnly = true;
-            this.textBox1.RightToLeft = RightToLeft.No;
-            this.textBox1.Size = new Size(948, 34);
-            this.textBox1.TabIndex = 3;
+            this.textBox_ModelPath.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+            this.textBox_ModelPath.BackColor = Color.FromArgb(232, 240, 245);
+            this.textBox_ModelPath.BorderStyle = BorderStyle.FixedSingle;
+            this.textBox_ModelPath.Font = new Font("IRANSansWeb(FaNum)", 10.2F);
+            this.textBox_ModelPath.ForeColor = SystemColors.WindowText;
+            this.textBox_ModelPath.Location = new Point(35, 228);
+            this.textBox_ModelPath.Margin = new Padding(10);
+            this.textBox_ModelPath.MinimumSize = new Size(250, 30);
+            this.textBox_ModelPath.Name = "textBox_ModelPath";
+            this.textBox_ModelPath.ReadOnly = true;
+            this.textBox_ModelPath.RightToLeft = RightToLeft.No;
+            this.textBox_ModelPath.Size = new Size(948, 34);
+            this.textBox_ModelPath.TabIndex = 3;
             // 
             // workflowLabel18
             // 
@@ -496,24 +496,24 @@ namespace ControlEtabs
             this.workflowLabel23.TabIndex = 5;
             this.workflowLabel23.Text = "پریود";
             // 
-            // checkBox4
+            // checkBox_AutoPeriods
             // 
-            this.checkBox4.Anchor = AnchorStyles.Left | AnchorStyles.Right;
-            this.checkBox4.AutoSize = true;
-            this.checkBox4.BackColor = Color.White;
-            this.checkBox4.Checked = true;
-            this.checkBox4.CheckState = CheckState.Checked;
-            this.checkBox4.Font = new Font("IRANSansWeb(FaNum)", 10.2F);
-            this.checkBox4.ForeColor = SystemColors.ControlText;
-            this.checkBox4.Location = new Point(35, 552);
-            this.checkBox4.Margin = new Padding(10);
-            this.checkBox4.Name = "checkBox4";
-            this.checkBox4.RightToLeft = RightToLeft.Yes;
-            this.checkBox4.Size = new Size(948, 31);
-            this.checkBox4.TabIndex = 5;
-            this.checkBox4.Text = "محاسبه خودکار پریودهای X و Y";
-            this.checkBox4.UseVisualStyleBackColor = true;
-            this.checkBox4.CheckedChanged += new System.EventHandler(this.checkBox4_CheckedChanged);
+            this.checkBox_AutoPeriods.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+            this.checkBox_AutoPeriods.AutoSize = true;
+            this.checkBox_AutoPeriods.BackColor = Color.White;
+            this.checkBox_AutoPeriods.Checked = true;
+            this.checkBox_AutoPeriods.CheckState = CheckState.Checked;
+            this.checkBox_AutoPeriods.Font = new Font("IRANSansWeb(FaNum)", 10.2F);
+            this.checkBox_AutoPeriods.ForeColor = SystemColors.ControlText;
+            this.checkBox_AutoPeriods.Location = new Point(35, 552);
+            this.checkBox_AutoPeriods.Margin = new Padding(10);
+            this.checkBox_AutoPeriods.Name = "checkBox_AutoPeriods";
+            this.checkBox_AutoPeriods.RightToLeft = RightToLeft.Yes;
+            this.checkBox_AutoPeriods.Size = new Size(948, 31);
+            this.checkBox_AutoPeriods.TabIndex = 5;
+            this.checkBox_AutoPeriods.Text = "محاسبه خودکار پریودهای X و Y";
+            this.checkBox_AutoPeriods.UseVisualStyleBackColor = true;
+            this.checkBox_AutoPeriods.CheckedChanged += new System.EventHandler(this.checkBox_AutoPeriods_CheckedChanged);
             // 
             // workflowLabel24
             // 
@@ -530,21 +530,21 @@ namespace ControlEtabs
             this.workflowLabel24.TabIndex = 6;
             this.workflowLabel24.Text = "Tx (ثانیه)";
             // 
-            // textBox7
+            // textBox_PeriodX
             // 
-            this.textBox7.Anchor = AnchorStyles.Left | AnchorStyles.Right;
-            this.textBox7.BackColor = Color.FromArgb(232, 240, 245);
-            this.textBox7.BorderStyle = BorderStyle.FixedSingle;
-            this.textBox7.Font = new Font("IRANSansWeb(FaNum)", 10.2F);
-            this.textBox7.ForeColor = SystemColors.WindowText;
-            this.textBox7.Location = new Point(35, 603);
-            this.textBox7.Margin = new Padding(10);
-            this.textBox7.MinimumSize = new Size(250, 30);
-            this.textBox7.Name = "textBox7";
-            this.textBox7.ReadOnly = true;
-            this.textBox7.RightToLeft = RightToLeft.No;
-            this.textBox7.Size = new Size(948, 34);
-            this.textBox7.TabIndex = 6;
+            this.textBox_PeriodX.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+            this.textBox_PeriodX.BackColor = Color.FromArgb(232, 240, 245);
+            this.textBox_PeriodX.BorderStyle = BorderStyle.FixedSingle;
+            this.textBox_PeriodX.Font = new Font("IRANSansWeb(FaNum)", 10.2F);
+            this.textBox_PeriodX.ForeColor = SystemColors.WindowText;
+            this.textBox_PeriodX.Location = new Point(35, 603);
+            this.textBox_PeriodX.Margin = new Padding(10);
+            this.textBox_PeriodX.MinimumSize = new Size(250, 30);
+            this.textBox_PeriodX.Name = "textBox_PeriodX";
+            this.textBox_PeriodX.ReadOnly = true;
+            this.textBox_PeriodX.RightToLeft = RightToLeft.No;
+            this.textBox_PeriodX.Size = new Size(948, 34);
+            this.textBox_PeriodX.TabIndex = 6;
             // 
             // workflowLabel25
             // 
@@ -561,21 +561,21 @@ namespace ControlEtabs
             this.workflowLabel25.TabIndex = 7;
             this.workflowLabel25.Text = "Ty (ثانیه)";
             // 
-            // textBox8
+            // textBox_PeriodY
             // 
-            this.textBox8.Anchor = AnchorStyles.Left | AnchorStyles.Right;
-            this.textBox8.BackColor = Color.FromArgb(232, 240, 245);
-            this.textBox8.BorderStyle = BorderStyle.FixedSingle;
-            this.textBox8.Font = new Font("IRANSansWeb(FaNum)", 10.2F);
-            this.textBox8.ForeColor = SystemColors.WindowText;
-            this.textBox8.Location = new Point(35, 657);
-            this.textBox8.Margin = new Padding(10);
-            this.textBox8.MinimumSize = new Size(250, 30);
-            this.textBox8.Name = "textBox8";
-            this.textBox8.ReadOnly = true;
-            this.textBox8.RightToLeft = RightToLeft.No;
-            this.textBox8.Size = new Size(948, 34);
-            this.textBox8.TabIndex = 7;
+            this.textBox_PeriodY.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+            this.textBox_PeriodY.BackColor = Color.FromArgb(232, 240, 245);
+            this.textBox_PeriodY.BorderStyle = BorderStyle.FixedSingle;
+            this.textBox_PeriodY.Font = new Font("IRANSansWeb(FaNum)", 10.2F);
+            this.textBox_PeriodY.ForeColor = SystemColors.WindowText;
+            this.textBox_PeriodY.Location = new Point(35, 657);
+            this.textBox_PeriodY.Margin = new Padding(10);
+            this.textBox_PeriodY.MinimumSize = new Size(250, 30);
+            this.textBox_PeriodY.Name = "textBox_PeriodY";
+            this.textBox_PeriodY.ReadOnly = true;
+            this.textBox_PeriodY.RightToLeft = RightToLeft.No;
+            this.textBox_PeriodY.Size = new Size(948, 34);
+            this.textBox_PeriodY.TabIndex = 7;
             // 
             // _readinessPage
             // 
@@ -888,8 +888,8 @@ namespace ControlEtabs
             // panel3
             // 
             this.panel3.BackColor = Color.Transparent;
-            this.panel3.Controls.Add(this.button11);
-            this.panel3.Controls.Add(this.checkBox1);
+            this.panel3.Controls.Add(this.button_ClearLog);
+            this.panel3.Controls.Add(this.checkBox_Details);
             this.panel3.Dock = DockStyle.Top;
             this.panel3.Font = new Font("Microsoft Sans Serif", 10.5F);
             this.panel3.ForeColor = SystemColors.ControlText;
@@ -900,37 +900,37 @@ namespace ControlEtabs
             this.panel3.Size = new Size(1298, 51);
             this.panel3.TabIndex = 66;
             // 
-            // button11
+            // button_ClearLog
             // 
-            this.button11.BackColor = SystemColors.ButtonHighlight;
-            this.button11.Dock = DockStyle.Right;
-            this.button11.Font = new Font("IRANSansWeb(FaNum)", 7.8F, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.button11.ForeColor = SystemColors.ActiveCaptionText;
-            this.button11.Location = new Point(1137, 0);
-            this.button11.Margin = new Padding(4);
-            this.button11.Name = "button11";
-            this.button11.RightToLeft = RightToLeft.Yes;
-            this.button11.Size = new Size(161, 51);
-            this.button11.TabIndex = 53;
-            this.button11.Text = "پاک کردن گزارش";
-            this.button11.UseVisualStyleBackColor = false;
-            this.button11.Click += new System.EventHandler(this.button11_Click);
+            this.button_ClearLog.BackColor = SystemColors.ButtonHighlight;
+            this.button_ClearLog.Dock = DockStyle.Right;
+            this.button_ClearLog.Font = new Font("IRANSansWeb(FaNum)", 7.8F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.button_ClearLog.ForeColor = SystemColors.ActiveCaptionText;
+            this.button_ClearLog.Location = new Point(1137, 0);
+            this.button_ClearLog.Margin = new Padding(4);
+            this.button_ClearLog.Name = "button_ClearLog";
+            this.button_ClearLog.RightToLeft = RightToLeft.Yes;
+            this.button_ClearLog.Size = new Size(161, 51);
+            this.button_ClearLog.TabIndex = 53;
+            this.button_ClearLog.Text = "پاک کردن گزارش";
+            this.button_ClearLog.UseVisualStyleBackColor = false;
+            this.button_ClearLog.Click += new System.EventHandler(this.button_ClearLog_Click);
             // 
-            // checkBox1
+            // checkBox_Details
             // 
-            this.checkBox1.AutoSize = true;
-            this.checkBox1.BackColor = Color.Transparent;
-            this.checkBox1.Dock = DockStyle.Left;
-            this.checkBox1.Font = new Font("IRANSansWeb(FaNum)", 7.8F, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.checkBox1.ForeColor = SystemColors.ControlText;
-            this.checkBox1.Location = new Point(0, 0);
-            this.checkBox1.Margin = new Padding(4);
-            this.checkBox1.Name = "checkBox1";
-            this.checkBox1.RightToLeft = RightToLeft.Yes;
-            this.checkBox1.Size = new Size(173, 51);
-            this.checkBox1.TabIndex = 52;
-            this.checkBox1.Text = "نمایش جزئیات فنی بیشتر";
-            this.checkBox1.UseVisualStyleBackColor = true;
+            this.checkBox_Details.AutoSize = true;
+            this.checkBox_Details.BackColor = Color.Transparent;
+            this.checkBox_Details.Dock = DockStyle.Left;
+            this.checkBox_Details.Font = new Font("IRANSansWeb(FaNum)", 7.8F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.checkBox_Details.ForeColor = SystemColors.ControlText;
+            this.checkBox_Details.Location = new Point(0, 0);
+            this.checkBox_Details.Margin = new Padding(4);
+            this.checkBox_Details.Name = "checkBox_Details";
+            this.checkBox_Details.RightToLeft = RightToLeft.Yes;
+            this.checkBox_Details.Size = new Size(173, 51);
+            this.checkBox_Details.TabIndex = 52;
+            this.checkBox_Details.Text = "نمایش جزئیات فنی بیشتر";
+            this.checkBox_Details.UseVisualStyleBackColor = true;
             // 
             // ResultsPane
             // 
@@ -1113,13 +1113,13 @@ namespace ControlEtabs
             this.identityLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 275F));
             this.identityLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             this.identityLayout.Controls.Add(this.workflowLabel6, 0, 0);
-            this.identityLayout.Controls.Add(this.textBox2, 1, 0);
+            this.identityLayout.Controls.Add(this.textBox_ProjectName, 1, 0);
             this.identityLayout.Controls.Add(this.workflowLabel7, 0, 1);
-            this.identityLayout.Controls.Add(this.comboBox1, 1, 1);
+            this.identityLayout.Controls.Add(this.comboBox_SoilType, 1, 1);
             this.identityLayout.Controls.Add(this.workflowLabel8, 0, 2);
-            this.identityLayout.Controls.Add(this.comboBox2, 1, 2);
+            this.identityLayout.Controls.Add(this.comboBox_StructuralSystem, 1, 2);
             this.identityLayout.Controls.Add(this.workflowLabel9, 0, 3);
-            this.identityLayout.Controls.Add(this.comboBox3, 1, 3);
+            this.identityLayout.Controls.Add(this.comboBox_SeismicHazard, 1, 3);
             this.identityLayout.Controls.Add(this.workflowLabel10, 0, 4);
             this.identityLayout.Controls.Add(this._engineLabel, 1, 4);
             this.identityLayout.Controls.Add(this.workflowLabel11, 0, 5);
@@ -1157,20 +1157,20 @@ namespace ControlEtabs
             this.workflowLabel6.TabIndex = 0;
             this.workflowLabel6.Text = "نام پروژه · ورودی کاربر";
             // 
-            // textBox2
+            // textBox_ProjectName
             // 
-            this.textBox2.Anchor = AnchorStyles.Left | AnchorStyles.Right;
-            this.textBox2.BackColor = Color.White;
-            this.textBox2.BorderStyle = BorderStyle.FixedSingle;
-            this.textBox2.Font = new Font("IRANSansWeb(FaNum)", 10.2F);
-            this.textBox2.ForeColor = SystemColors.WindowText;
-            this.textBox2.Location = new Point(35, 35);
-            this.textBox2.Margin = new Padding(10);
-            this.textBox2.MinimumSize = new Size(250, 30);
-            this.textBox2.Name = "textBox2";
-            this.textBox2.RightToLeft = RightToLeft.Yes;
-            this.textBox2.Size = new Size(961, 34);
-            this.textBox2.TabIndex = 0;
+            this.textBox_ProjectName.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+            this.textBox_ProjectName.BackColor = Color.White;
+            this.textBox_ProjectName.BorderStyle = BorderStyle.FixedSingle;
+            this.textBox_ProjectName.Font = new Font("IRANSansWeb(FaNum)", 10.2F);
+            this.textBox_ProjectName.ForeColor = SystemColors.WindowText;
+            this.textBox_ProjectName.Location = new Point(35, 35);
+            this.textBox_ProjectName.Margin = new Padding(10);
+            this.textBox_ProjectName.MinimumSize = new Size(250, 30);
+            this.textBox_ProjectName.Name = "textBox_ProjectName";
+            this.textBox_ProjectName.RightToLeft = RightToLeft.Yes;
+            this.textBox_ProjectName.Size = new Size(961, 34);
+            this.textBox_ProjectName.TabIndex = 0;
             // 
             // workflowLabel7
             // 
@@ -1187,26 +1187,26 @@ namespace ControlEtabs
             this.workflowLabel7.TabIndex = 1;
             this.workflowLabel7.Text = "نوع خاک · ورودی کاربر";
             // 
-            // comboBox1
+            // comboBox_SoilType
             // 
-            this.comboBox1.Anchor = AnchorStyles.Left | AnchorStyles.Right;
-            this.comboBox1.BackColor = SystemColors.Window;
-            this.comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.comboBox1.Font = new Font("IRANSansWeb(FaNum)", 10.2F);
-            this.comboBox1.ForeColor = SystemColors.WindowText;
-            this.comboBox1.FormattingEnabled = true;
-            this.comboBox1.Items.AddRange(new object[] {
+            this.comboBox_SoilType.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+            this.comboBox_SoilType.BackColor = SystemColors.Window;
+            this.comboBox_SoilType.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboBox_SoilType.Font = new Font("IRANSansWeb(FaNum)", 10.2F);
+            this.comboBox_SoilType.ForeColor = SystemColors.WindowText;
+            this.comboBox_SoilType.FormattingEnabled = true;
+            this.comboBox_SoilType.Items.AddRange(new object[] {
             "  تیپ ۱",
             "  تیپ ۲",
             "  تیپ ۳",
             "  تیپ ۴"});
-            this.comboBox1.Location = new Point(35, 89);
-            this.comboBox1.Margin = new Padding(10);
-            this.comboBox1.MinimumSize = new Size(249,0);
-            this.comboBox1.Name = "comboBox1";
-            this.comboBox1.RightToLeft = RightToLeft.Yes;
-            this.comboBox1.Size = new Size(961, 35);
-            this.comboBox1.TabIndex = 1;
+            this.comboBox_SoilType.Location = new Point(35, 89);
+            this.comboBox_SoilType.Margin = new Padding(10);
+            this.comboBox_SoilType.MinimumSize = new Size(249,0);
+            this.comboBox_SoilType.Name = "comboBox_SoilType";
+            this.comboBox_SoilType.RightToLeft = RightToLeft.Yes;
+            this.comboBox_SoilType.Size = new Size(961, 35);
+            this.comboBox_SoilType.TabIndex = 1;
             // 
             // workflowLabel8
             // 
@@ -1223,25 +1223,25 @@ namespace ControlEtabs
             this.workflowLabel8.TabIndex = 2;
             this.workflowLabel8.Text = "سیستم سازه‌ای · ورودی کاربر";
             // 
-            // comboBox2
+            // comboBox_StructuralSystem
             // 
-            this.comboBox2.Anchor = AnchorStyles.Left | AnchorStyles.Right;
-            this.comboBox2.BackColor = SystemColors.Window;
-            this.comboBox2.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.comboBox2.Font = new Font("IRANSansWeb(FaNum)", 10.2F);
-            this.comboBox2.ForeColor = SystemColors.WindowText;
-            this.comboBox2.FormattingEnabled = true;
-            this.comboBox2.Items.AddRange(new object[] {
+            this.comboBox_StructuralSystem.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+            this.comboBox_StructuralSystem.BackColor = SystemColors.Window;
+            this.comboBox_StructuralSystem.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboBox_StructuralSystem.Font = new Font("IRANSansWeb(FaNum)", 10.2F);
+            this.comboBox_StructuralSystem.ForeColor = SystemColors.WindowText;
+            this.comboBox_StructuralSystem.FormattingEnabled = true;
+            this.comboBox_StructuralSystem.Items.AddRange(new object[] {
             " قاب خمشی بتن آرمه معمولی ",
             " قاب خمشی بتن آرمه متوسط ",
             " قاب خمشی بتن آرمه ویژه "});
-            this.comboBox2.Location = new Point(35, 144);
-            this.comboBox2.Margin = new Padding(10);
-            this.comboBox2.MinimumSize = new Size(249,0);
-            this.comboBox2.Name = "comboBox2";
-            this.comboBox2.RightToLeft = RightToLeft.Yes;
-            this.comboBox2.Size = new Size(961, 35);
-            this.comboBox2.TabIndex = 2;
+            this.comboBox_StructuralSystem.Location = new Point(35, 144);
+            this.comboBox_StructuralSystem.Margin = new Padding(10);
+            this.comboBox_StructuralSystem.MinimumSize = new Size(249,0);
+            this.comboBox_StructuralSystem.Name = "comboBox_StructuralSystem";
+            this.comboBox_StructuralSystem.RightToLeft = RightToLeft.Yes;
+            this.comboBox_StructuralSystem.Size = new Size(961, 35);
+            this.comboBox_StructuralSystem.TabIndex = 2;
             // 
             // workflowLabel9
             // 
@@ -1258,26 +1258,26 @@ namespace ControlEtabs
             this.workflowLabel9.TabIndex = 3;
             this.workflowLabel9.Text = "ضریب خطر لرزه‌ای · ورودی کاربر";
             // 
-            // comboBox3
+            // comboBox_SeismicHazard
             // 
-            this.comboBox3.Anchor = AnchorStyles.Left | AnchorStyles.Right;
-            this.comboBox3.BackColor = SystemColors.Window;
-            this.comboBox3.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.comboBox3.Font = new Font("IRANSansWeb(FaNum)", 10.2F);
-            this.comboBox3.ForeColor = SystemColors.WindowText;
-            this.comboBox3.FormattingEnabled = true;
-            this.comboBox3.Items.AddRange(new object[] {
+            this.comboBox_SeismicHazard.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+            this.comboBox_SeismicHazard.BackColor = SystemColors.Window;
+            this.comboBox_SeismicHazard.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboBox_SeismicHazard.Font = new Font("IRANSansWeb(FaNum)", 10.2F);
+            this.comboBox_SeismicHazard.ForeColor = SystemColors.WindowText;
+            this.comboBox_SeismicHazard.FormattingEnabled = true;
+            this.comboBox_SeismicHazard.Items.AddRange(new object[] {
             " کم",
             " متوسط",
             " زیاد",
             " خیلی زیاد"});
-            this.comboBox3.Location = new Point(35, 199);
-            this.comboBox3.Margin = new Padding(10);
-            this.comboBox3.MinimumSize = new Size(249,0);
-            this.comboBox3.Name = "comboBox3";
-            this.comboBox3.RightToLeft = RightToLeft.Yes;
-            this.comboBox3.Size = new Size(961, 35);
-            this.comboBox3.TabIndex = 3;
+            this.comboBox_SeismicHazard.Location = new Point(35, 199);
+            this.comboBox_SeismicHazard.Margin = new Padding(10);
+            this.comboBox_SeismicHazard.MinimumSize = new Size(249,0);
+            this.comboBox_SeismicHazard.Name = "comboBox_SeismicHazard";
+            this.comboBox_SeismicHazard.RightToLeft = RightToLeft.Yes;
+            this.comboBox_SeismicHazard.Size = new Size(961, 35);
+            this.comboBox_SeismicHazard.TabIndex = 3;
             // 
             // workflowLabel10
             // 
@@ -1370,7 +1370,7 @@ namespace ControlEtabs
             this.executionLayout.Controls.Add(this.workflowLabel43, 0, 7);
             this.executionLayout.Controls.Add(this.Password, 1, 7);
             this.executionLayout.Controls.Add(this.workflowLabel44, 0, 8);
-            this.executionLayout.Controls.Add(this.checkBox5, 1, 8);
+            this.executionLayout.Controls.Add(this.checkBox_InternalBrowser, 1, 8);
             this.executionLayout.Controls.Add(this.workflowLabel45, 0, 9);
             this.executionLayout.Controls.Add(this.ActionButton, 1, 9);
             this.executionLayout.Dock = DockStyle.Top;
@@ -1635,23 +1635,23 @@ namespace ControlEtabs
             this.workflowLabel44.TabIndex = 8;
             this.workflowLabel44.Text = "نمایش نتیجه";
             // 
-            // checkBox5
+            // checkBox_InternalBrowser
             // 
-            this.checkBox5.Anchor = AnchorStyles.Left;
-            this.checkBox5.AutoSize = true;
-            this.checkBox5.BackColor = Color.White;
-            this.checkBox5.Checked = true;
-            this.checkBox5.CheckState = CheckState.Checked;
-            this.checkBox5.Font = new Font("IRANSansWeb(FaNum)", 10.2F);
-            this.checkBox5.ForeColor = SystemColors.ControlText;
-            this.checkBox5.Location = new Point(742, 636);
-            this.checkBox5.Margin = new Padding(10);
-            this.checkBox5.Name = "checkBox5";
-            this.checkBox5.RightToLeft = RightToLeft.Yes;
-            this.checkBox5.Size = new Size(233, 31);
-            this.checkBox5.TabIndex = 8;
-            this.checkBox5.Text = "نمایش نتیجه در مرورگر داخلی";
-            this.checkBox5.UseVisualStyleBackColor = true;
+            this.checkBox_InternalBrowser.Anchor = AnchorStyles.Left;
+            this.checkBox_InternalBrowser.AutoSize = true;
+            this.checkBox_InternalBrowser.BackColor = Color.White;
+            this.checkBox_InternalBrowser.Checked = true;
+            this.checkBox_InternalBrowser.CheckState = CheckState.Checked;
+            this.checkBox_InternalBrowser.Font = new Font("IRANSansWeb(FaNum)", 10.2F);
+            this.checkBox_InternalBrowser.ForeColor = SystemColors.ControlText;
+            this.checkBox_InternalBrowser.Location = new Point(742, 636);
+            this.checkBox_InternalBrowser.Margin = new Padding(10);
+            this.checkBox_InternalBrowser.Name = "checkBox_InternalBrowser";
+            this.checkBox_InternalBrowser.RightToLeft = RightToLeft.Yes;
+            this.checkBox_InternalBrowser.Size = new Size(233, 31);
+            this.checkBox_InternalBrowser.TabIndex = 8;
+            this.checkBox_InternalBrowser.Text = "نمایش نتیجه در مرورگر داخلی";
+            this.checkBox_InternalBrowser.UseVisualStyleBackColor = true;
             // 
             // workflowLabel45
             // 
@@ -2330,7 +2330,7 @@ namespace ControlEtabs
             this.panel1.Controls.Add(this.button_Send);
             this.panel1.Controls.Add(this.button_Get);
             this.panel1.Controls.Add(this.numericUpDown1);
-            this.panel1.Controls.Add(this.button6);
+            this.panel1.Controls.Add(this.button_PdfReport);
             this.panel1.Dock = DockStyle.Top;
             this.panel1.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.panel1.ForeColor = SystemColors.ControlText;
@@ -2410,21 +2410,21 @@ namespace ControlEtabs
             this.numericUpDown1.Visible = false;
             this.numericUpDown1.ValueChanged += new System.EventHandler(this.numericUpDown1_ValueChanged);
             // 
-            // button6
+            // button_PdfReport
             // 
-            this.button6.BackColor = SystemColors.ButtonHighlight;
-            this.button6.Dock = DockStyle.Right;
-            this.button6.FlatStyle = FlatStyle.System;
-            this.button6.Font = new Font("Times New Roman", 12F);
-            this.button6.ForeColor = SystemColors.ControlText;
-            this.button6.Location = new Point(320, 0);
-            this.button6.Name = "button6";
-            this.button6.RightToLeft = RightToLeft.Yes;
-            this.button6.Size = new Size(124, 41);
-            this.button6.TabIndex = 68;
-            this.button6.Text = "گزارش PDF";
-            this.button6.UseVisualStyleBackColor = false;
-            this.button6.Click += new System.EventHandler(this.button6_Click);
+            this.button_PdfReport.BackColor = SystemColors.ButtonHighlight;
+            this.button_PdfReport.Dock = DockStyle.Right;
+            this.button_PdfReport.FlatStyle = FlatStyle.System;
+            this.button_PdfReport.Font = new Font("Times New Roman", 12F);
+            this.button_PdfReport.ForeColor = SystemColors.ControlText;
+            this.button_PdfReport.Location = new Point(320, 0);
+            this.button_PdfReport.Name = "button_PdfReport";
+            this.button_PdfReport.RightToLeft = RightToLeft.Yes;
+            this.button_PdfReport.Size = new Size(124, 41);
+            this.button_PdfReport.TabIndex = 68;
+            this.button_PdfReport.Text = "گزارش PDF";
+            this.button_PdfReport.UseVisualStyleBackColor = false;
+            this.button_PdfReport.Click += new System.EventHandler(this.button_PdfReport_Click);
             // 
             // tabPage1
             // 
@@ -2714,11 +2714,11 @@ namespace ControlEtabs
         private Label workflowLabel13;
         private Button button13;
         private Label workflowLabel14;
-        private CheckBox checkBox2;
+        private CheckBox checkBox_AnalyzeDesign;
         private Label workflowLabel15;
         private Label workflowLabel16;
         private Label workflowLabel17;
-        private TextBox textBox1;
+        private TextBox textBox_ModelPath;
         private Label workflowLabel18;
         private DataGridView _modelsGrid;
         private DataGridViewTextBoxColumn workflowDataGridViewTextBoxColumn19;
@@ -2726,11 +2726,11 @@ namespace ControlEtabs
         private DataGridViewTextBoxColumn workflowDataGridViewTextBoxColumn21;
         private DataGridViewTextBoxColumn workflowDataGridViewTextBoxColumn22;
         private Label workflowLabel23;
-        private CheckBox checkBox4;
+        private CheckBox checkBox_AutoPeriods;
         private Label workflowLabel24;
-        private TextBox textBox7;
+        private TextBox textBox_PeriodX;
         private Label workflowLabel25;
-        private TextBox textBox8;
+        private TextBox textBox_PeriodY;
         private TabPage _readinessPage;
         private TableLayoutPanel readinessLayout;
         private Label workflowLabel27;
@@ -2750,8 +2750,8 @@ namespace ControlEtabs
         private Panel panel4;
         private RichTextBox MainTextBox;
         private Panel panel3;
-        private Button button11;
-        private CheckBox checkBox1;
+        private Button button_ClearLog;
+        private CheckBox checkBox_Details;
         private TabPage ResultsPane;
         private WebView2 webView_WebResults;
         private Label _engineLabel;
@@ -2764,13 +2764,13 @@ namespace ControlEtabs
         private TabPage tabPage2;
         private TableLayoutPanel identityLayout;
         private Label workflowLabel6;
-        private TextBox textBox2;
+        private TextBox textBox_ProjectName;
         private Label workflowLabel7;
-        private ComboBox comboBox1;
+        private ComboBox comboBox_SoilType;
         private Label workflowLabel8;
-        private ComboBox comboBox2;
+        private ComboBox comboBox_StructuralSystem;
         private Label workflowLabel9;
-        private ComboBox comboBox3;
+        private ComboBox comboBox_SeismicHazard;
         private Label workflowLabel10;
         private Label workflowLabel11;
         private Button selectEtabsVersionButton;
@@ -2791,7 +2791,7 @@ namespace ControlEtabs
         private Label workflowLabel43;
         private TextBox Password;
         private Label workflowLabel44;
-        private CheckBox checkBox5;
+        private CheckBox checkBox_InternalBrowser;
         private Label workflowLabel45;
         private Button ActionButton;
         private CheckBox _projectStructureCheckBox;
@@ -2842,7 +2842,7 @@ namespace ControlEtabs
         private Button button_Send;
         private Button button_Get;
         private NumericUpDown numericUpDown1;
-        private Button button6;
+        private Button button_PdfReport;
         private TabPage tabPage1;
         private TrackBar trackBar1;
         private GroupBox groupBox1;

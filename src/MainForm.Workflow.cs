@@ -84,12 +84,12 @@ namespace ControlEtabs
 			_referenceButton.Click += ReferenceDrawingsButton_Click;
 			tabControl_Right.TabPages.Add(CheckListPane);
 			EventHandler changed = delegate { InvalidateInspection(); };
-			foreach (Control input in new Control[] { textBox1, textBox2, comboBox1, comboBox2, comboBox3, textBox_API })
+			foreach (Control input in new Control[] { textBox_ModelPath, textBox_ProjectName, comboBox_SoilType, comboBox_StructuralSystem, comboBox_SeismicHazard, textBox_API })
 				input.TextChanged += changed;
-			checkBox2.CheckedChanged += changed;
+			checkBox_AnalyzeDesign.CheckedChanged += changed;
 			_projectStructureCheckBox.CheckedChanged += changed;
-			textBox7.TextChanged += delegate { if (!checkBox4.Checked) InvalidateInspection(); };
-			textBox8.TextChanged += delegate { if (!checkBox4.Checked) InvalidateInspection(); };
+			textBox_PeriodX.TextChanged += delegate { if (!checkBox_AutoPeriods.Checked) InvalidateInspection(); };
+			textBox_PeriodY.TextChanged += delegate { if (!checkBox_AutoPeriods.Checked) InvalidateInspection(); };
 			tabControl1.SelectedIndexChanged += delegate { RefreshWorkflow(); };
 		}
 
@@ -157,7 +157,7 @@ namespace ControlEtabs
 			_nextStep.Enabled = tabControl1.SelectedIndex < tabControl1.TabCount - 1;
 			_referenceButton.Text = _referenceDrawings.Count == 0 ? "نقشه مرجع (اختیاری)" : "نقشه مرجع (" + _referenceDrawings.Count + " طبقه)";
 			button_Get.Enabled = button_Send.Enabled = !string.IsNullOrEmpty(_viewUrl);
-			textBox_NameProject.Text = textBox2.Text;
+			textBox_NameProject.Text = textBox_ProjectName.Text;
 		}
 
 		private List<ReadinessItem> ValidateWorkflowInputs(bool includePassed)
@@ -192,14 +192,14 @@ namespace ControlEtabs
 				add(problem == null, subject, problem ?? info.FullName, Block);
 			}
 
-			add(!string.IsNullOrWhiteSpace(textBox2.Text), "نام پروژه", "در مرحله ۱ نام پروژه را وارد کنید.", Block);
-			add(!string.IsNullOrWhiteSpace(comboBox1.Text), "نوع خاک", "در مرحله ۱ نوع خاک را انتخاب کنید.", Block);
-			add(!string.IsNullOrWhiteSpace(comboBox2.Text), "سیستم سازه‌ای", "در مرحله ۱ سیستم سازه‌ای را انتخاب کنید.", Block);
-			add(!string.IsNullOrWhiteSpace(comboBox3.Text), "ضریب خطر لرزه‌ای", "در مرحله ۱ ضریب خطر لرزه‌ای را انتخاب کنید.", Block);
+			add(!string.IsNullOrWhiteSpace(textBox_ProjectName.Text), "نام پروژه", "در مرحله ۱ نام پروژه را وارد کنید.", Block);
+			add(!string.IsNullOrWhiteSpace(comboBox_SoilType.Text), "نوع خاک", "در مرحله ۱ نوع خاک را انتخاب کنید.", Block);
+			add(!string.IsNullOrWhiteSpace(comboBox_StructuralSystem.Text), "سیستم سازه‌ای", "در مرحله ۱ سیستم سازه‌ای را انتخاب کنید.", Block);
+			add(!string.IsNullOrWhiteSpace(comboBox_SeismicHazard.Text), "ضریب خطر لرزه‌ای", "در مرحله ۱ ضریب خطر لرزه‌ای را انتخاب کنید.", Block);
 			add(!string.IsNullOrWhiteSpace(textBox_API.Text), "کلید API", "در مرحله ۴ کلید API پروفایل سایت را وارد کنید.", Block);
 
-			if (!checkBox4.Checked)
-				foreach (var period in new[] { Tuple.Create("X", textBox7.Text), Tuple.Create("Y", textBox8.Text) })
+			if (!checkBox_AutoPeriods.Checked)
+				foreach (var period in new[] { Tuple.Create("X", textBox_PeriodX.Text), Tuple.Create("Y", textBox_PeriodY.Text) })
 				{
 					bool valid = WorkflowReadiness.PositivePeriod(period.Item2, out double value);
 					items.Add(new ReadinessItem
@@ -229,9 +229,9 @@ namespace ControlEtabs
 		// A digest of every input and of each model file's path, size and time.
 		private string WorkflowFingerprint()
 		{
-			var parts = new List<string> { Settings.Default.exe_model, _projectStructureCheckBox.Checked.ToString(), textBox2.Text, comboBox1.Text, comboBox2.Text, comboBox3.Text, textBox_API.Text, checkBox2.Checked.ToString(), checkBox4.Checked.ToString() };
-			if (!checkBox4.Checked)
-				parts.AddRange(new[] { textBox7.Text, textBox8.Text });
+			var parts = new List<string> { Settings.Default.exe_model, _projectStructureCheckBox.Checked.ToString(), textBox_ProjectName.Text, comboBox_SoilType.Text, comboBox_StructuralSystem.Text, comboBox_SeismicHazard.Text, textBox_API.Text, checkBox_AnalyzeDesign.Checked.ToString(), checkBox_AutoPeriods.Checked.ToString() };
+			if (!checkBox_AutoPeriods.Checked)
+				parts.AddRange(new[] { textBox_PeriodX.Text, textBox_PeriodY.Text });
 			foreach (var model in ModelsInUse())
 			{
 				var info = new FileInfo(model.Value);
@@ -278,9 +278,9 @@ namespace ControlEtabs
 			RefreshWorkflow();
 		}
 
-		private void checkBox4_CheckedChanged(object sender, EventArgs e)
+		private void checkBox_AutoPeriods_CheckedChanged(object sender, EventArgs e)
 		{
-			textBox7.ReadOnly = textBox8.ReadOnly = checkBox4.Checked;
+			textBox_PeriodX.ReadOnly = textBox_PeriodY.ReadOnly = checkBox_AutoPeriods.Checked;
 			InvalidateInspection();
 		}
 
@@ -350,7 +350,7 @@ namespace ControlEtabs
 				return;
 			string address = _viewUrl ?? Settings.Default.ResultsAddress;
 			_logger.Log("Signed in; opening " + address, ControlEtabs.Services.logLevel.Info);
-			if (!checkBox5.Checked)
+			if (!checkBox_InternalBrowser.Checked)
 			{
 				// Under Mono on Linux a shell-executed address does not reach the desktop's browser; xdg-open does.
 				Process.Start(Environment.OSVersion.Platform == PlatformID.Unix
@@ -376,7 +376,7 @@ namespace ControlEtabs
 			}
 		}
 
-		private void button11_Click(object sender, EventArgs e)
+		private void button_ClearLog_Click(object sender, EventArgs e)
 		{
 			MainTextBox.Clear();
 		}
@@ -453,18 +453,18 @@ namespace ControlEtabs
 			}
 		}
 
-		private void button6_Click(object sender, EventArgs e)
+		private void button_PdfReport_Click(object sender, EventArgs e)
 		{
 			if (string.IsNullOrWhiteSpace(_viewUrl))
 			{
 				MessageBox.Show(this, "برای گزارش PDF ابتدا پروژه را ارسال کنید تا نشانی نتیجه ساخته شود.", "گزارش PDF", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				return;
 			}
-			using (var dialog = new SaveFileDialog { Filter = "PDF (*.pdf)|*.pdf", FileName = (textBox2.Text.Trim().Length > 0 ? textBox2.Text.Trim() : "Report") + ".pdf" })
+			using (var dialog = new SaveFileDialog { Filter = "PDF (*.pdf)|*.pdf", FileName = (textBox_ProjectName.Text.Trim().Length > 0 ? textBox_ProjectName.Text.Trim() : "Report") + ".pdf" })
 			{
 				if (dialog.ShowDialog(this) != DialogResult.OK)
 					return;
-				new PdfExporter().Export(_viewUrl, dataGridView1, dialog.FileName, textBox2.Text.Trim(), comboBox2.Text.Trim(), comboBox3.Text.Trim(), comboBox1.Text.Trim(), string.Empty, string.Empty, string.Empty);
+				new PdfExporter().Export(_viewUrl, dataGridView1, dialog.FileName, textBox_ProjectName.Text.Trim(), comboBox_StructuralSystem.Text.Trim(), comboBox_SeismicHazard.Text.Trim(), comboBox_SoilType.Text.Trim(), string.Empty, string.Empty, string.Empty);
 			}
 		}
 	}

@@ -88,7 +88,7 @@ namespace ControlEtabs
 		{
 			if (IsDesignerHosted) return;
 			button13.Text = _projectStructureCheckBox.Checked ? "مدیریت مدل‌های محاسباتی" : "انتخاب فایل مدل";
-			textBox1.Text = _projectStructureCheckBox.Checked ? GetProjectModelsSummary() : fileName == null ? string.Empty : Path.GetFullPath(fileName);
+			textBox_ModelPath.Text = _projectStructureCheckBox.Checked ? GetProjectModelsSummary() : fileName == null ? string.Empty : Path.GetFullPath(fileName);
 		}
 
 		private void SelectProjectModels_Click(object sender, EventArgs e)
@@ -101,8 +101,8 @@ namespace ControlEtabs
 				_projectTableSelections.Clear();
 				foreach (var item in dialog.TableSelections) _projectTableSelections[item.Key] = new HashSet<string>(item.Value, StringComparer.OrdinalIgnoreCase);
 				TableExportSelectionStore.Save(_projectTableSelections);
-				textBox1.Text = GetProjectModelsSummary();
-				if (_projectModelPaths.Values.Any(EtabsModelInput.IsTextModel)) checkBox2.Checked = true;
+				textBox_ModelPath.Text = GetProjectModelsSummary();
+				if (_projectModelPaths.Values.Any(EtabsModelInput.IsTextModel)) checkBox_AnalyzeDesign.Checked = true;
 				InvalidateInspection();
 			}
 		}
@@ -369,11 +369,11 @@ namespace ControlEtabs
 					if (openFileDialog.ShowDialog() == DialogResult.OK)
 					{
 						fileName = openFileDialog.FileName;
-						if (EtabsModelInput.IsTextModel(fileName)) checkBox2.Checked = true;
+						if (EtabsModelInput.IsTextModel(fileName)) checkBox_AnalyzeDesign.Checked = true;
 						_logger.Log("Model Name is:  " + Path.GetFullPath(fileName), ControlEtabs.Services.logLevel.Info);
 						has_model = true;
-						textBox1.Text = Path.GetFullPath(fileName);
-						textBox2.Text = Path.GetFileNameWithoutExtension(fileName);
+						textBox_ModelPath.Text = Path.GetFullPath(fileName);
+						textBox_ProjectName.Text = Path.GetFileNameWithoutExtension(fileName);
 					}
 				}
 			}
@@ -447,7 +447,7 @@ namespace ControlEtabs
 			_uploadMetadata = null;
 			ActionButton.Text = LocalEngineRunner.Enabled ? "نمایش نتایج" : "ورود به سایت";
 			_logger.Log("Temp Path is: " + Path.GetTempPath(), ControlEtabs.Services.logLevel.Info);
-			_lastUploadName = string.IsNullOrWhiteSpace(textBox2.Text) ? Path.GetFileNameWithoutExtension(fileName ?? "ETABS_Project") : textBox2.Text.Trim();
+			_lastUploadName = string.IsNullOrWhiteSpace(textBox_ProjectName.Text) ? Path.GetFileNameWithoutExtension(fileName ?? "ETABS_Project") : textBox_ProjectName.Text.Trim();
 
 			// Disable all export and send buttons during execution.
 			SetExportButtonsState(true);
@@ -496,7 +496,7 @@ namespace ControlEtabs
 					ReferenceDrawings.Package(_tablesDir, _referenceDrawings, LateralModelPath());
 					uploadService.ZipMethod(_tablesDir, projectMode);
 					SetWorkflowStage(LocalEngineRunner.Enabled ? "آماده‌سازی اجرای موتور محلی" : "ارسال فایل به سرور");
-					_uploadMetadata = new[] { _lastUploadName, comboBox3.Text.Trim(), comboBox1.Text.Trim(), comboBox2.Text.Trim(), textBox7.Text.Trim(), textBox8.Text.Trim() };
+					_uploadMetadata = new[] { _lastUploadName, comboBox_SeismicHazard.Text.Trim(), comboBox_SoilType.Text.Trim(), comboBox_StructuralSystem.Text.Trim(), textBox_PeriodX.Text.Trim(), textBox_PeriodY.Text.Trim() };
 					_uploadStructured = projectMode;
 					_uploadArchive = _zipPath;
 					string viewUrl = await SendPreparedUploadAsync(ct);
@@ -553,7 +553,7 @@ namespace ControlEtabs
 				token.ThrowIfCancellationRequested();
 				SetWorkflowStage(WorkflowReadiness.RoleName(source) + " — بازکردن و ساخت نسخه کاری");
 				_sapModel = await BeforeStartAsync(modelFile);
-				if (IsEtabsAnalyzed(_sapModel) == 0 && !checkBox2.Checked)
+				if (IsEtabsAnalyzed(_sapModel) == 0 && !checkBox_AnalyzeDesign.Checked)
 					throw new InvalidOperationException("Model '" + Path.GetFileName(modelFile) + "' has not been analyzed.");
 				if (!string.IsNullOrEmpty(outputDirectory))
 				{
@@ -565,17 +565,17 @@ namespace ControlEtabs
 				tableRetriever.CreateTableAndCopyModel(_tablesDir, currentModelFileName);
 
 				token.ThrowIfCancellationRequested();
-				if (checkBox4.Checked && source == "Lateral")
+				if (checkBox_AutoPeriods.Checked && source == "Lateral")
 				{
 					SetWorkflowStage("مدل جانبی — ساخت نسخه پریود و اجرای تحلیل مودال");
 					await Task.Yield();
-					var periodExtractor = new ControlEtabs.Services.PeriodExtractor(_sapModel, _modelPath, _logger, textBox7, textBox8);
-					periodExtractor.ExtractMainPeriods(_tablesDir, comboBox2);
+					var periodExtractor = new ControlEtabs.Services.PeriodExtractor(_sapModel, _modelPath, _logger, textBox_PeriodX, textBox_PeriodY);
+					periodExtractor.ExtractMainPeriods(_tablesDir, comboBox_StructuralSystem);
 				}
 				token.ThrowIfCancellationRequested();
 
 				// Analyze and design the working copy only when requested.
-				if (checkBox2.Checked)
+				if (checkBox_AnalyzeDesign.Checked)
 				{
 					SetWorkflowStage(WorkflowReadiness.RoleName(source) + " — تحلیل نسخه کاری");
 					if (await Task.Run(() => _sapModel.Analyze.RunAnalysis()) != 0)
@@ -587,18 +587,18 @@ namespace ControlEtabs
 				}
 
 				double xVerified, yVerified;
-				if (!WorkflowReadiness.PositivePeriod(textBox7.Text, out xVerified)
-					|| !WorkflowReadiness.PositivePeriod(textBox8.Text, out yVerified))
+				if (!WorkflowReadiness.PositivePeriod(textBox_PeriodX.Text, out xVerified)
+					|| !WorkflowReadiness.PositivePeriod(textBox_PeriodY.Text, out yVerified))
 					throw new InvalidOperationException("پریودهای معتبر X و Y به دست نیامد؛ نتایج MODAL را بررسی کنید.");
-				textBox7.Text = xVerified.ToString(System.Globalization.CultureInfo.InvariantCulture);
-				textBox8.Text = yVerified.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				textBox_PeriodX.Text = xVerified.ToString(System.Globalization.CultureInfo.InvariantCulture);
+				textBox_PeriodY.Text = yVerified.ToString(System.Globalization.CultureInfo.InvariantCulture);
 				token.ThrowIfCancellationRequested();
 				SetWorkflowStage(WorkflowReadiness.RoleName(source) + " — استخراج جدول‌ها");
-				tableRetriever.SaveInformationCsv(_sapModel, textBox2, textBox7, textBox8, comboBox1, comboBox2, comboBox3);
-				await Task.Run(() => tableRetriever.RetrieveTablesAndFieldsAsync(_tablesDir, progressBar1, token, checkBox1, selectedTableNames));
+				tableRetriever.SaveInformationCsv(_sapModel, textBox_ProjectName, textBox_PeriodX, textBox_PeriodY, comboBox_SoilType, comboBox_StructuralSystem, comboBox_SeismicHazard);
+				await Task.Run(() => tableRetriever.RetrieveTablesAndFieldsAsync(_tablesDir, progressBar1, token, checkBox_Details, selectedTableNames));
 				token.ThrowIfCancellationRequested();
 				SetWorkflowStage(WorkflowReadiness.RoleName(source) + " — آماده‌سازی خروجی برش اتصال");
-				var jointShearService = new JointShearService(_sapModel, comboBox2, _logger);
+				var jointShearService = new JointShearService(_sapModel, comboBox_StructuralSystem, _logger);
 				jointShearService.JointShearMethod(_tablesDir);
 			}
 			finally

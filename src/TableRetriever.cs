@@ -642,7 +642,7 @@ namespace ControlEtabs
             }
         }
 
-        public int SaveInformationCsv(cSapModel SapModel, TextBox projectName, TextBox periodX, TextBox periodY, ComboBox soilType, ComboBox structuralSystem, ComboBox designSpectralAcceleration)
+        public int SaveInformationCsv(cSapModel SapModel, TextBox projectName, TextBox periodX, TextBox periodY, ComboBox soilType, ComboBox structuralSystem, ComboBox seismicHazard)
         {
             string FileNameCsv = null;
             string PeriodXcsv = null;
@@ -671,9 +671,9 @@ namespace ControlEtabs
             {
                 StructuralSystemCsv = structuralSystem.Text.Trim();
             }));
-            designSpectralAcceleration.Invoke((MethodInvoker)(() =>
+            seismicHazard.Invoke((MethodInvoker)(() =>
             {
-                DesignSpectralAccelerationCsv = designSpectralAcceleration.Text.Trim();
+                DesignSpectralAccelerationCsv = seismicHazard.Text.Trim();
             }));
 
             // Define the path for the CSV file

@@ -38,7 +38,7 @@ namespace ControlEtabs.Tests
 			{
 				using (var form = ReadyForm(Model()))
 				{
-					Assert.True(Get<CheckBox>(form, "checkBox5").Checked);
+					Assert.True(Get<CheckBox>(form, "checkBox_InternalBrowser").Checked);
 					Get<TextBox>(form, "PhoneNumber").Text = Phone;
 					Get<TextBox>(form, "Password").Text = Password;
 					var settings = Directory.GetFiles(Root, "user.config", SearchOption.AllDirectories);
@@ -73,7 +73,7 @@ namespace ControlEtabs.Tests
 				{
 					using (var form = ReadyForm(Model()))
 					{
-						Get<CheckBox>(form, "checkBox5").Checked = false;
+						Get<CheckBox>(form, "checkBox_InternalBrowser").Checked = false;
 						Get<TextBox>(form, "PhoneNumber").Text = Phone;
 						Get<TextBox>(form, "Password").Text = "wrong";
 						Click(form, "ActionButton");
@@ -89,7 +89,7 @@ namespace ControlEtabs.Tests
 						Click(form, "ActionButton");
 						for (int i = 0; i < 50 && File.ReadAllLines(opened).Length < 2; i++) await Task.Delay(100);
 						Assert.Equal(Get<string>(form, "_viewUrl"), File.ReadAllLines(opened).Last());
-						Click(form, "button11");
+						Click(form, "button_ClearLog");
 						Assert.Equal("", Get<RichTextBox>(form, "MainTextBox").Text);
 					}
 				});

@@ -60,7 +60,7 @@ namespace ControlEtabs.Tests
 				using (var form = ReadyForm(Model()))
 				{
 					int dialogs = Dialogs.Count;
-					Click(form, "button6");
+					Click(form, "button_PdfReport");
 					Assert.Equal("گزارش PDF", Dialogs.Skip(dialogs).Single());
 					var grid = Get<DataGridView>(form, "dataGridView1");
 					for (int i = 0; i < 30; i++)

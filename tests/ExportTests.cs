@@ -44,8 +44,8 @@ namespace ControlEtabs.Tests
 						await Run(form);
 						Assert.StartsWith("ارسال تکمیل شد", Stage(form));
 						string tables = MainForm._tablesDir, view = Get<string>(form, "_viewUrl");
-						Assert.Equal("0.852", Get<TextBox>(form, "textBox7").Text);
-						Assert.Equal("0.784", Get<TextBox>(form, "textBox8").Text);
+						Assert.Equal("0.852", Get<TextBox>(form, "textBox_PeriodX").Text);
+						Assert.Equal("0.784", Get<TextBox>(form, "textBox_PeriodY").Text);
 						Assert.True(File.Exists(Path.Combine(tables, "Story Drifts.csv")));
 						Assert.Contains("0.852", File.ReadAllText(Path.Combine(tables, "_Model_Information.csv")));
 						var displacements = File.ReadAllLines(Path.Combine(tables, "Joint Displacements.csv"));

@@ -123,15 +123,15 @@ namespace ControlEtabs.Tests
 		{
 			var form = new MainForm();
 			form.Show();
-			Get<TextBox>(form, "textBox2").Text = "Tower A";
-			foreach (string combo in new[] { "comboBox1", "comboBox2", "comboBox3" })
+			Get<TextBox>(form, "textBox_ProjectName").Text = "Tower A";
+			foreach (string combo in new[] { "comboBox_SoilType", "comboBox_StructuralSystem", "comboBox_SeismicHazard" })
 				Get<ComboBox>(form, combo).SelectedIndex = 0;
-			Get<ComboBox>(form, "comboBox2").SelectedIndex = 2;
+			Get<ComboBox>(form, "comboBox_StructuralSystem").SelectedIndex = 2;
 			Get<TextBox>(form, "textBox_API").Text = ApiKey;
 			if (model != null)
 			{
 				Set(form, "fileName", model);
-				Get<TextBox>(form, "textBox1").Text = model;
+				Get<TextBox>(form, "textBox_ModelPath").Text = model;
 			}
 			return form;
 		}

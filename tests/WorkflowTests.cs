@@ -61,10 +61,10 @@ namespace ControlEtabs.Tests
 			{
 				using (var form = ReadyForm(Model()))
 				{
-					Get<CheckBox>(form, "checkBox4").Checked = false;
-					Assert.False(Get<TextBox>(form, "textBox7").ReadOnly);
-					Get<TextBox>(form, "textBox7").Text = "۰٫۸۵";
-					Get<TextBox>(form, "textBox8").Text = "-1";
+					Get<CheckBox>(form, "checkBox_AutoPeriods").Checked = false;
+					Assert.False(Get<TextBox>(form, "textBox_PeriodX").ReadOnly);
+					Get<TextBox>(form, "textBox_PeriodX").Text = "۰٫۸۵";
+					Get<TextBox>(form, "textBox_PeriodY").Text = "-1";
 					var rows = Readiness(form);
 					Assert.Contains(rows, r => r[0] == "هشدار" && r[1] == "پریود دستی X");
 					Assert.Contains(rows, r => r[0] == "مانع ادامه" && r[1] == "پریود دستی Y");
