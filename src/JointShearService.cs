@@ -141,7 +141,7 @@ namespace ControlEtabs
             int numberOfItems = 0;
             string[] objectNames = null;
 
-            // {1} Beam/Column ***********************************************************************
+            // Beam/Column ***********************************************************************
 
             _sapModel.FrameObj.GetNameList(ref numberOfItems, ref objectNames);
 
@@ -166,7 +166,7 @@ namespace ControlEtabs
                 }
             }
 
-            // {2} Wall/Floor or other (area) *********************************************************
+            // Wall/Floor or other (area) *********************************************************
 
             int numberOfAreas = 0;
             string[] areaNames = null;

@@ -76,7 +76,7 @@ namespace ControlEtabs
             int[] tableStatus = null;
             bool[] tableSelected = null;
 
-            // 1) Get the list of tables
+            // Get the list of tables
             int ret = dbTables.GetAllTables(
                 ref numberTables,
                 ref tableKeys,
@@ -143,7 +143,7 @@ namespace ControlEtabs
                 _logger.Log(ex.Message, ControlEtabs.Services.logLevel.Error);
             }
 
-            // 2) Loop through each table
+            // Loop through each table
             for (int i = 0; i < numberTables; i++)
             {
                 token.ThrowIfCancellationRequested();
@@ -172,7 +172,7 @@ namespace ControlEtabs
                     // Sanitize the final CSV name
                     var sanitized = string.Concat(tableName.Split(Path.GetInvalidFileNameChars()));
                     var csvPath = Path.Combine(tablesDir, sanitized + ".csv");
-                    // 2a) Retrieve the list of all fields in the table
+                    // Retrieve the list of all fields in the table
                     string[] fieldKeys = null;
                     string[] fieldNames = null;
                     string[] fieldDescs = null;
@@ -226,7 +226,7 @@ namespace ControlEtabs
                     }
 
 
-                    // 2b) Decide which fields to include
+                    // Decide which fields to include
                     //     If no filter => all fields
                     //     If filter => keep only intersection of fields in requestedFields and actual DB fields
                     string[] fieldsToUse = (filterTables != null && filterTables.TryGetValue(tableName, out requestedFields) && requestedFields != null)
@@ -234,7 +234,7 @@ namespace ControlEtabs
                         : (string[])fieldKeys.Clone(); // all fields
 
 
-                    // 2c) Call GetTableForDisplayCSVFile
+                    // Call GetTableForDisplayCSVFile
                     var groupName = "ALL";
                     try
                     {
@@ -290,7 +290,7 @@ namespace ControlEtabs
                 }
 
 
-                // 3) Update progress bar every 10th table
+                // Update progress bar every 10th table
                 if (i % 10 == 2)
                 {
                     progressBar.Invoke((MethodInvoker)(() =>
@@ -339,10 +339,10 @@ namespace ControlEtabs
                                                         CheckBox showDetails,
                                                         ISet<string> selectedTableNames = null)
         {
-            // 1) Pull in the embedded filter
+            // Pull in the embedded filter
             var filterTables = ReadEmbeddedTableFilter();
 
-            // 2) Apply user selection if one was passed
+            // Apply user selection if one was passed
             if (selectedTableNames != null && filterTables != null)
             {
                 filterTables = filterTables
@@ -358,7 +358,7 @@ namespace ControlEtabs
             int[] status = null;
             bool[] selected = null;
 
-            // 3) Get full list of tables
+            // Get full list of tables
             int ret = dbTables.GetAllTables(
                 ref numberTables,
                 ref tableKeys,
@@ -372,7 +372,7 @@ namespace ControlEtabs
                 throw new FileNotFoundException("Error retrieving tables.");
             }
 
-            // 4) Prep UI
+            // Prep UI
             progressBar.Invoke((MethodInvoker)(() => {
                 progressBar.Minimum = 0;
                 progressBar.Maximum = numberTables;
@@ -384,7 +384,7 @@ namespace ControlEtabs
             {
                 await Task.Run(() =>
                 {
-                    // a) cases
+                    // cases
                     int nCases = 0;
                     string[] allCases = null;
                     if (_sapModel.LoadCases.GetNameList(
@@ -396,7 +396,7 @@ namespace ControlEtabs
                         dbTables.SetLoadCasesSelectedForDisplay(ref allCases);
                     }
 
-                    // b) combos
+                    // combos
                     int nCombos = 0;
                     string[] allCombos = null;
                     if (_sapModel.RespCombo.GetNameList(ref nCombos, ref allCombos) == 0
@@ -406,7 +406,7 @@ namespace ControlEtabs
                         dbTables.SetLoadCombinationsSelectedForDisplay(ref allCombos);
                     }
 
-                    // c) patterns
+                    // patterns
                     int nPatterns = 0;
                     string[] allPatterns = null;
                     if (_sapModel.LoadPatterns.GetNameList(
@@ -424,7 +424,7 @@ namespace ControlEtabs
                 _logger.Log(ex.Message, ControlEtabs.Services.logLevel.Error);
             }
 
-            // 5) Loop all tables
+            // Loop all tables
             await Task.Run(async () =>
             {
                 for (var i = 0; i < numberTables; i++)
@@ -452,7 +452,7 @@ namespace ControlEtabs
                         // Sanitize the final CSV name
                         var sanitized = string.Concat(name.Split(Path.GetInvalidFileNameChars()));
                         var csvPath = Path.Combine(tablesDir, sanitized + ".csv");
-                        // 2a) Retrieve the list of all fields in the table
+                        // Retrieve the list of all fields in the table
                         string[] fieldKeys = null;
                         string[] fieldNames = null;
                         string[] fieldDescs = null;
@@ -506,7 +506,7 @@ namespace ControlEtabs
                         }
 
 
-                        // 2b) Decide which fields to include
+                        // Decide which fields to include
                         //     If no filter => all fields
                         //     If filter => keep only intersection of fields in requestedFields and actual DB fields
                         string[] fieldsToUse = (filterTables != null && filterTables.TryGetValue(name, out requested) && requested != null)
@@ -514,7 +514,7 @@ namespace ControlEtabs
                             : (string[])fieldKeys.Clone(); // all fields
 
 
-                        // 2c) Call GetTableForDisplayCSVFile
+                        // Call GetTableForDisplayCSVFile
                         var groupName = "ALL";
                         try
                         {
@@ -584,7 +584,7 @@ namespace ControlEtabs
             }, token);
 
 
-            // 6) Any leftovers in the dictionary were not found
+            // Any leftovers in the dictionary were not found
             if (filterTables != null && filterTables.Count > 0)
             {
                 if (showDetails.Checked == true)
@@ -722,7 +722,7 @@ namespace ControlEtabs
             }
 
 
-            // 1. Retrieve Seismic Load Patterns
+            // Retrieve Seismic Load Patterns
             List<string> seismicLoadPatterns = new List<string>();
 
             int NumberNames = 0;
@@ -754,7 +754,7 @@ namespace ControlEtabs
                 return;
             }
 
-            // 3A. Retrieve Joint Displacements
+            // Retrieve Joint Displacements
             string[] FieldsKeysIncluded = Array.Empty<string>();
             string[] TableData = Array.Empty<string>();
             int NumberRecords = 0;
@@ -795,7 +795,7 @@ namespace ControlEtabs
                 return;
             }
 
-            // 4. Aggregate Maximum Displacements per LoadCase and Story
+            // Aggregate Maximum Displacements per LoadCase and Story
             var displacementData = new Dictionary<(string LoadCase, string Story), (double MaxUX, double MaxUY)>();
 
             for (int r = 0; r < NumberRecords; r++)
@@ -833,7 +833,7 @@ namespace ControlEtabs
                 }
             }
 
-            // 5. Prepare Results for Export (list of DisplacementResult)
+            // Prepare Results for Export (list of DisplacementResult)
             var results = displacementData
                 .Select(kvp => new DisplacementResult
                 {
@@ -844,7 +844,7 @@ namespace ControlEtabs
                 })
                 .ToList();
 
-            // 6. Export to CSV
+            // Export to CSV
             string tempPath = Path.GetTempPath(); // e.g., C:\Users\<User>\AppData\Local\Temp\
             string csvFilePath = Path.Combine(tempPath, MainForm._tablesDir, "Joint Displacements.csv");
             using (StreamWriter writer = new StreamWriter(csvFilePath))
