@@ -16,7 +16,7 @@ namespace ControlEtabs
             this._modelsPage = new TabPage();
             this.modelsLayout = new TableLayoutPanel();
             this.workflowLabel13 = new Label();
-            this.button13 = new Button();
+            this.button_model = new Button();
             this.workflowLabel14 = new Label();
             this.checkBox_AnalyzeDesign = new CheckBox();
             this.workflowLabel15 = new Label();
@@ -83,7 +83,7 @@ namespace ControlEtabs
             this.workflowLabel36 = new Label();
             this.textBox_API = new TextBox();
             this.workflowLabel37 = new Label();
-            this.button2 = new Button();
+            this.buttonExport = new Button();
             this.workflowLabel38 = new Label();
             this.buttonCancel = new Button();
             this.workflowLabel39 = new Label();
@@ -222,7 +222,7 @@ namespace ControlEtabs
             this.modelsLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 275F));
             this.modelsLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             this.modelsLayout.Controls.Add(this.workflowLabel13, 0, 0);
-            this.modelsLayout.Controls.Add(this.button13, 1, 0);
+            this.modelsLayout.Controls.Add(this.button_model, 1, 0);
             this.modelsLayout.Controls.Add(this.workflowLabel14, 0, 1);
             this.modelsLayout.Controls.Add(this.checkBox_AnalyzeDesign, 1, 1);
             this.modelsLayout.Controls.Add(this.workflowLabel15, 0, 2);
@@ -272,26 +272,26 @@ namespace ControlEtabs
             this.workflowLabel13.TabIndex = 0;
             this.workflowLabel13.Text = "فایل مدل";
             // 
-            // button13
+            // button_model
             // 
-            this.button13.Anchor = AnchorStyles.Left | AnchorStyles.Right;
-            this.button13.BackColor = Color.FromArgb(255, 151, 38);
-            this.button13.FlatAppearance.BorderColor = Color.FromArgb(255, 151, 38);
-            this.button13.FlatAppearance.MouseDownBackColor = Color.FromArgb(225, 121, 12);
-            this.button13.FlatAppearance.MouseOverBackColor = Color.FromArgb(239, 133, 20);
-            this.button13.FlatStyle = FlatStyle.Flat;
-            this.button13.Font = new Font("IRANSansWeb(FaNum)", 10.2F, FontStyle.Bold);
-            this.button13.ForeColor = Color.FromArgb(0, 50, 91);
-            this.button13.Location = new Point(35, 35);
-            this.button13.Margin = new Padding(10);
-            this.button13.MinimumSize = new Size(0, 48);
-            this.button13.Name = "button13";
-            this.button13.RightToLeft = RightToLeft.Yes;
-            this.button13.Size = new Size(948, 48);
-            this.button13.TabIndex = 0;
-            this.button13.Text = "انتخاب فایل مدل";
-            this.button13.UseVisualStyleBackColor = false;
-            this.button13.Click += new System.EventHandler(this.button_model_Click);
+            this.button_model.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+            this.button_model.BackColor = Color.FromArgb(255, 151, 38);
+            this.button_model.FlatAppearance.BorderColor = Color.FromArgb(255, 151, 38);
+            this.button_model.FlatAppearance.MouseDownBackColor = Color.FromArgb(225, 121, 12);
+            this.button_model.FlatAppearance.MouseOverBackColor = Color.FromArgb(239, 133, 20);
+            this.button_model.FlatStyle = FlatStyle.Flat;
+            this.button_model.Font = new Font("IRANSansWeb(FaNum)", 10.2F, FontStyle.Bold);
+            this.button_model.ForeColor = Color.FromArgb(0, 50, 91);
+            this.button_model.Location = new Point(35, 35);
+            this.button_model.Margin = new Padding(10);
+            this.button_model.MinimumSize = new Size(0, 48);
+            this.button_model.Name = "button_model";
+            this.button_model.RightToLeft = RightToLeft.Yes;
+            this.button_model.Size = new Size(948, 48);
+            this.button_model.TabIndex = 0;
+            this.button_model.Text = "انتخاب فایل مدل";
+            this.button_model.UseVisualStyleBackColor = false;
+            this.button_model.Click += new System.EventHandler(this.button_model_Click);
             // 
             // workflowLabel14
             // 
@@ -1356,7 +1356,7 @@ namespace ControlEtabs
             this.executionLayout.Controls.Add(this.workflowLabel36, 0, 0);
             this.executionLayout.Controls.Add(this.textBox_API, 1, 0);
             this.executionLayout.Controls.Add(this.workflowLabel37, 0, 1);
-            this.executionLayout.Controls.Add(this.button2, 1, 1);
+            this.executionLayout.Controls.Add(this.buttonExport, 1, 1);
             this.executionLayout.Controls.Add(this.workflowLabel38, 0, 2);
             this.executionLayout.Controls.Add(this.buttonCancel, 1, 2);
             this.executionLayout.Controls.Add(this.workflowLabel39, 0, 3);
@@ -1442,26 +1442,26 @@ namespace ControlEtabs
             this.workflowLabel37.TabIndex = 1;
             this.workflowLabel37.Text = "اجرا";
             // 
-            // button2
+            // buttonExport
             // 
-            this.button2.Anchor = AnchorStyles.Left | AnchorStyles.Right;
-            this.button2.BackColor = Color.FromArgb(255, 151, 38);
-            this.button2.FlatAppearance.BorderColor = Color.FromArgb(255, 151, 38);
-            this.button2.FlatAppearance.MouseDownBackColor = Color.FromArgb(225, 121, 12);
-            this.button2.FlatAppearance.MouseOverBackColor = Color.FromArgb(239, 133, 20);
-            this.button2.FlatStyle = FlatStyle.Flat;
-            this.button2.Font = new Font("IRANSansWeb(FaNum)", 10.2F, FontStyle.Bold);
-            this.button2.ForeColor = Color.FromArgb(0, 50, 91);
-            this.button2.Location = new Point(35, 87);
-            this.button2.Margin = new Padding(10);
-            this.button2.MinimumSize = new Size(0, 48);
-            this.button2.Name = "button2";
-            this.button2.RightToLeft = RightToLeft.Yes;
-            this.button2.Size = new Size(940, 50);
-            this.button2.TabIndex = 1;
-            this.button2.Text = "شروع آماده‌سازی و ارسال";
-            this.button2.UseVisualStyleBackColor = false;
-            this.button2.Click += new System.EventHandler(this.buttonExport_Click);
+            this.buttonExport.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+            this.buttonExport.BackColor = Color.FromArgb(255, 151, 38);
+            this.buttonExport.FlatAppearance.BorderColor = Color.FromArgb(255, 151, 38);
+            this.buttonExport.FlatAppearance.MouseDownBackColor = Color.FromArgb(225, 121, 12);
+            this.buttonExport.FlatAppearance.MouseOverBackColor = Color.FromArgb(239, 133, 20);
+            this.buttonExport.FlatStyle = FlatStyle.Flat;
+            this.buttonExport.Font = new Font("IRANSansWeb(FaNum)", 10.2F, FontStyle.Bold);
+            this.buttonExport.ForeColor = Color.FromArgb(0, 50, 91);
+            this.buttonExport.Location = new Point(35, 87);
+            this.buttonExport.Margin = new Padding(10);
+            this.buttonExport.MinimumSize = new Size(0, 48);
+            this.buttonExport.Name = "buttonExport";
+            this.buttonExport.RightToLeft = RightToLeft.Yes;
+            this.buttonExport.Size = new Size(940, 50);
+            this.buttonExport.TabIndex = 1;
+            this.buttonExport.Text = "شروع آماده‌سازی و ارسال";
+            this.buttonExport.UseVisualStyleBackColor = false;
+            this.buttonExport.Click += new System.EventHandler(this.buttonExport_Click);
             // 
             // workflowLabel38
             // 
@@ -2712,7 +2712,7 @@ namespace ControlEtabs
         private TabPage _modelsPage;
         private TableLayoutPanel modelsLayout;
         private Label workflowLabel13;
-        private Button button13;
+        private Button button_model;
         private Label workflowLabel14;
         private CheckBox checkBox_AnalyzeDesign;
         private Label workflowLabel15;
@@ -2779,7 +2779,7 @@ namespace ControlEtabs
         private Label workflowLabel36;
         private TextBox textBox_API;
         private Label workflowLabel37;
-        private Button button2;
+        private Button buttonExport;
         private Label workflowLabel38;
         private Button buttonCancel;
         private Label workflowLabel39;

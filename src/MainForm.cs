@@ -45,7 +45,7 @@ namespace ControlEtabs
 			_workflowBusy = busy;
 			tabPage2.Enabled = _modelsPage.Enabled = _inspectButton.Enabled = !busy;
 			_outputPage.Enabled = !busy;
-			button2.Enabled = ActionButton.Enabled = textBox_API.Enabled = !busy;
+			buttonExport.Enabled = ActionButton.Enabled = textBox_API.Enabled = !busy;
 		}
 
 		private void SetWorkflowStage(string text)
@@ -87,7 +87,7 @@ namespace ControlEtabs
 		private void projectStructureCheckBox_CheckedChanged(object sender, EventArgs e)
 		{
 			if (IsDesignerHosted) return;
-			button13.Text = _projectStructureCheckBox.Checked ? "مدیریت مدل‌های محاسباتی" : "انتخاب فایل مدل";
+			button_model.Text = _projectStructureCheckBox.Checked ? "مدیریت مدل‌های محاسباتی" : "انتخاب فایل مدل";
 			textBox_ModelPath.Text = _projectStructureCheckBox.Checked ? GetProjectModelsSummary() : fileName == null ? string.Empty : Path.GetFullPath(fileName);
 		}
 
@@ -616,7 +616,7 @@ namespace ControlEtabs
 		{
 			// Disable every workflow mutation while a negotiated/local run is in progress.
 			SetWorkflowBusy(isProcessing);
-			button2.Enabled = !isProcessing;
+			buttonExport.Enabled = !isProcessing;
 			ActionButton.Enabled = !isProcessing;
 
 			// Enable the cancel button only during export.

@@ -84,7 +84,7 @@ namespace ControlEtabs.Tests
 						for (int i = 0; i < 50 && !File.Exists(opened); i++) await Task.Delay(100);
 						Assert.Equal("http://127.0.0.1:" + Port + "/", File.ReadAllLines(opened).Last());
 						Click(form, "_inspectButton");
-						Click(form, "button2");
+						Click(form, "buttonExport");
 						await WhileBusy(form);
 						Click(form, "ActionButton");
 						for (int i = 0; i < 50 && File.ReadAllLines(opened).Length < 2; i++) await Task.Delay(100);

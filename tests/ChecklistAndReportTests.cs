@@ -29,7 +29,7 @@ namespace ControlEtabs.Tests
 				{
 					Assert.False(Get<Button>(form, "button_Get").Enabled);
 					Click(form, "_inspectButton");
-					Click(form, "button2");
+					Click(form, "buttonExport");
 					await WhileBusy(form);
 					var grid = Get<DataGridView>(form, "dataGridView1");
 					grid.Rows[0].Cells["Status"].Value = "مردود";

@@ -20,7 +20,7 @@ namespace ControlEtabs.Tests
 		{
 			Click(form, "_inspectButton");
 			Assert.True(Get<string>(form, "_inspectionFingerprint") != null, string.Join(" / ", Get<DataGridView>(form, "_readinessGrid").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + ":" + r.Cells[1].Value + ":" + r.Cells[2].Value)));
-			Click(form, "button2");
+			Click(form, "buttonExport");
 			await WhileBusy(form);
 		}
 
@@ -132,7 +132,7 @@ namespace ControlEtabs.Tests
 					Assert.Contains("Modal Participating Mass Ratios", Stage(form));
 					Set(form, "fileName", Model());
 					Click(form, "_inspectButton");
-					Click(form, "button2");
+					Click(form, "buttonExport");
 					Click(form, "buttonCancel");
 					await WhileBusy(form);
 					Assert.Equal("عملیات با درخواست کاربر متوقف شد.", Stage(form));

@@ -45,7 +45,7 @@ namespace ControlEtabs.Tests
 					Assert.DoesNotContain(Readiness(form), r => r[0] != "آماده");
 					Assert.NotNull(Get<string>(form, "_inspectionFingerprint"));
 					File.SetLastWriteTimeUtc(model, DateTime.UtcNow.AddMinutes(1));
-					Click(form, "button2");
+					Click(form, "buttonExport");
 					Assert.False(Get<bool>(form, "_workflowBusy"));
 					Assert.Same(Get<TabPage>(form, "_readinessPage"), Get<TabControl>(form, "tabControl1").SelectedTab);
 					Assert.StartsWith("پیش از شروع", Get<Label>(form, "_readinessSummary").Text);
